@@ -256,8 +256,8 @@ namespace DataModel
         public List<PersonBattleDeck> Decks { get; private set; }
 
         /// <summary>
-        /// The setter checks the current stored index against Decks.Count, not the incoming value,
-        /// so it throws whenever Decks is empty.
+        /// The setter checks the incoming value against Decks.Count, so it throws unless the value is
+        /// the index of a deck already added (always while Decks is empty).
         /// </summary>
         public int FavoriteIndex
         {
@@ -267,7 +267,7 @@ namespace DataModel
             }
             set
             {
-                if ((this.Decks.Count <= this.favoriteIndex) || (this.favoriteIndex < 0))
+                if ((this.Decks.Count <= value) || (value < 0))
                 {
                     throw new IndexOutOfRangeException();
                 }

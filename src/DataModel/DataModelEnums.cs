@@ -1,0 +1,44 @@
+namespace DataModel
+{
+    public enum SnsType
+    {
+        no_sns
+    }
+
+    public enum LanguageCode
+    {
+        JA
+    }
+
+    public enum TutorialProgress
+    {
+        INCOMPLETE,
+        COMPLETE_ALL_FOR_JP_ONLY
+    }
+
+    public enum GameElementType
+    {
+        food
+    }
+
+    public enum SpecialNewsLinkType
+    {
+        shop_gem
+    }
+
+    public enum AlliancePlayStyle
+    {
+        casual
+    }
+
+    public enum AlliancePlayMotivation
+    {
+        casual_play
+    }
+
+    public enum BuildingCategory1
+    {
+        TOWN_CENter,
+        HOUSE
+    }
+}

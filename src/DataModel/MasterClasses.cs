@@ -1,0 +1,51 @@
+namespace DataModel
+{
+    using System.Collections.Generic;
+
+    public class BuildingMaster
+    {
+        public BuildingMaster(int building_m_id, BuildingCategory1 building_category, int civilization_m_id)
+        {
+            this.building_m_id = building_m_id;
+            this.building_category = building_category;
+            this.civilization_m_id = civilization_m_id;
+        }
+
+        public int building_m_id { get; }
+        public BuildingCategory1 building_category { get; }
+        public int civilization_m_id { get; }
+    }
+
+    public class BuildingLevelMaster
+    {
+        public BuildingLevelMaster(int building_m_id, int level, int periodBuild)
+        {
+            this.building_m_id = building_m_id;
+            this.level = level;
+            this.PeriodBuild = periodBuild;
+        }
+
+        public int building_m_id { get; }
+        public int level { get; }
+        public int PeriodBuild { get; }
+    }
+
+    public class CivilizationMaster
+    {
+        public CivilizationMaster(int civilization_m_id)
+        {
+            this.civilization_m_id = civilization_m_id;
+        }
+
+        public int civilization_m_id { get; }
+    }
+
+    public interface IBuildingMasterRepository
+    {
+        IList<BuildingMaster> GetBuildingClassMasterList();
+
+        BuildingMaster GetBuildingClassMaster(int building_m_id);
+
+        BuildingLevelMaster GetBuildingLevelMaster(int building_m_id, int level);
+    }
+}

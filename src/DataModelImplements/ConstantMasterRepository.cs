@@ -1,0 +1,11 @@
+namespace DataModelImplements
+{
+    using DataModel;
+
+    /// <summary>
+    /// The constant master, read from constant.json: one property per constant.
+    /// </summary>
+    public class ConstantMasterRepository : IConstantMasterRepository
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace DataModelImplements
+{
+    using DataModel;
+
+    public class DominanceService : IDominanceService
+    {
+    }
+}
