@@ -13,63 +13,27 @@ namespace DataModel
     {
         public AllianceMemberWithPersonInfo(OtherPerson person, int a2, int a3, int a4, int a5, int a6, int a7, int a8, string a9, long joined_at)
         {
-            this.person = person;
-            this.joined_at = joined_at;
         }
-
-        public OtherPerson person { get; }
-        public long joined_at { get; }
     }
 
     public class PrivateAlliance
     {
         public PrivateAlliance(long id, string name, int a3, int a4, OtherPerson leader, int a6, int a7, int a8, int a9, int a10, string a11, bool a12, string a13, List<int> a14, AllianceRank rank, int member_count, string a17, AlliancePlayStyle play_style, AlliancePlayMotivation play_motivation, string a20, bool a21)
         {
-            this.id = id;
-            this.name = name;
-            this.leader = leader;
-            this.rank = rank;
-            this.member_count = member_count;
-            this.play_style = play_style;
-            this.play_motivation = play_motivation;
         }
-
-        public long id { get; }
-        public string name { get; }
-        public OtherPerson leader { get; }
-        public AllianceRank rank { get; }
-        public int member_count { get; }
-        public AlliancePlayStyle play_style { get; }
-        public AlliancePlayMotivation play_motivation { get; }
     }
 
     public class OtherAlliance
     {
         public OtherAlliance(long id, string name, int a3, int a4, OtherPerson leader, int a6, int a7, int a8, string a9, bool a10, AllianceRank rank, int a12, AlliancePlayStyle play_style, AlliancePlayMotivation play_motivation, string a15, bool a16)
         {
-            this.id = id;
-            this.name = name;
-            this.leader = leader;
-            this.rank = rank;
-            this.play_style = play_style;
-            this.play_motivation = play_motivation;
         }
-
-        public long id { get; }
-        public string name { get; }
-        public OtherPerson leader { get; }
-        public AllianceRank rank { get; }
-        public AlliancePlayStyle play_style { get; }
-        public AlliancePlayMotivation play_motivation { get; }
     }
 
     public class AllianceJoinAppWithAllianceInfo
     {
         public AllianceJoinAppWithAllianceInfo(OtherAlliance alliance, long a2)
         {
-            this.alliance = alliance;
         }
-
-        public OtherAlliance alliance { get; }
     }
 }

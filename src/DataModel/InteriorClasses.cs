@@ -43,9 +43,6 @@ namespace DataModel
             this.gold = gold;
             this.food = food;
             this.merge_success_bonus = merge_success_bonus;
-            this.obtained_civilization_point = obtained_civilization_point;
-            this.consumed_civilization_point = consumed_civilization_point;
-            this.proof_point = proof_point;
         }
 
         public int virtual_money { get; }
@@ -54,9 +51,6 @@ namespace DataModel
         public int gold { get; }
         public int food { get; }
         public int merge_success_bonus { get; }
-        public int obtained_civilization_point { get; }
-        public int consumed_civilization_point { get; }
-        public int proof_point { get; }
     }
 
     public class PersonCivilizationState
@@ -89,30 +83,14 @@ namespace DataModel
             this.building_m_id = building_m_id;
             this.x = x;
             this.y = y;
-            this.level = level;
             this.build_time = build_time;
-            this.remove_time = remove_time;
-            this.raise_level_time = raise_level_time;
-            this.storage_time = storage_time;
-            this.received_civ_exp_level = received_civ_exp_level;
-            this.received_civ_exp_time = received_civ_exp_time;
-            this.civilization_m_id = civilization_m_id;
-            this.place_civilization_m_id = place_civilization_m_id;
         }
 
         public int id { get; }
         public int building_m_id { get; }
         public int x { get; }
         public int y { get; }
-        public int level { get; }
         public long build_time { get; }
-        public long remove_time { get; }
-        public long raise_level_time { get; }
-        public long storage_time { get; }
-        public int received_civ_exp_level { get; }
-        public long received_civ_exp_time { get; }
-        public int civilization_m_id { get; }
-        public int place_civilization_m_id { get; }
     }
 
     public class PersonBuildingItem

@@ -73,19 +73,9 @@ namespace DataModel
     {
         public PrivatePerson(int id, string name, int level, int a4, long a5, long a6, SnsType sns_type, int a8, int a9, LanguageCode language, List<int> a11, List<int> a12, int a13, int a14, int a15, TutorialProgress tutorial_progress, int a17, bool a18, string a19, string a20, long a21)
         {
-            this.id = id;
-            this.name = name;
-            this.level = level;
-            this.sns_type = sns_type;
-            this.language = language;
             this.tutorial_progress = tutorial_progress;
         }
 
-        public int id { get; }
-        public string name { get; }
-        public int level { get; }
-        public SnsType sns_type { get; }
-        public LanguageCode language { get; }
         public TutorialProgress tutorial_progress { get; }
     }
 
@@ -93,14 +83,7 @@ namespace DataModel
     {
         public OtherPerson(int id, string name, int a3, int a4, int a5, int a6, int a7, long a8, SnsType sns_type, int a10, int a11, int a12)
         {
-            this.id = id;
-            this.name = name;
-            this.sns_type = sns_type;
         }
-
-        public int id { get; }
-        public string name { get; }
-        public SnsType sns_type { get; }
     }
 
     public class AsyncOffensiveBattleCount
@@ -128,12 +111,7 @@ namespace DataModel
     {
         public GameElement(GameElementType type, int a2, int amount)
         {
-            this.type = type;
-            this.amount = amount;
         }
-
-        public GameElementType type { get; }
-        public int amount { get; }
     }
 
     public class LoginBonusInitialInfo
@@ -141,29 +119,16 @@ namespace DataModel
         public LoginBonusInitialInfo(int a1, int? day_count, int a3, List<GameElement> rewards)
         {
             this.day_count = day_count;
-            this.rewards = rewards;
         }
 
         public int? day_count { get; }
-        public List<GameElement> rewards { get; }
     }
 
     public class SpecialNews
     {
         public SpecialNews(int id, SpecialNewsLinkType link_type, string a3, string image_path, string a5, string a6, int a7, int a8, string description, string title)
         {
-            this.id = id;
-            this.link_type = link_type;
-            this.image_path = image_path;
-            this.description = description;
-            this.title = title;
         }
-
-        public int id { get; }
-        public SpecialNewsLinkType link_type { get; }
-        public string image_path { get; }
-        public string description { get; }
-        public string title { get; }
     }
 
     public class ArenaInfo

@@ -47,17 +47,11 @@ namespace DataModel.TroopsClasses
         public PersonHero(long id, int exp, int level_cap_up_count, int level, int hero_m_id, long acquired_at)
         {
             this.id = id;
-            this.exp = exp;
-            this.level_cap_up_count = level_cap_up_count;
-            this.level = level;
             this.hero_m_id = hero_m_id;
             this.acquired_at = acquired_at;
         }
 
         public long id { get; }
-        public int exp { get; }
-        public int level_cap_up_count { get; }
-        public int level { get; }
         public int hero_m_id { get; }
         public long acquired_at { get; }
     }
