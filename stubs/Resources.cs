@@ -1,0 +1,41 @@
+// Stands in for the game engine's Resources: loads what the build output holds under Resources/.
+using System;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		/// <summary>A GameObject is the prefab of that path in prefabs.txt (null, with an error logged, when it has
+		/// no line); a TextAsset is the file Resources/path (with or without its extension); other assets (art)
+		/// are blank placeholders named after the path.</summary>
+		public static T Load<T>(string path) where T : Object
+		{
+			return (T)Load(path, typeof(T));
+		}
+
+		public static Object Load(string path, Type type)
+		{
+			if (type == typeof(GameObject))
+			{
+				GameObject prefab = Prefab.Load(path);
+				if (prefab == null)
+				{
+					Debug.LogError("No prefab at " + path);
+				}
+				return prefab;
+			}
+			if (type == typeof(TextAsset))
+			{
+				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+				string folder = Path.GetDirectoryName(file);
+				file = File.Exists(file) ? file : Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(file) + ".*").FirstOrDefault() : null;
+				return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) };
+			}
+			Object asset = (Object)Activator.CreateInstance(type, true);
+			asset.name = path;
+			return asset;
+		}
+	}
+}

@@ -1,0 +1,47 @@
+// Stands in for the game engine's Vector3.
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public float x;
+
+		public float y;
+
+		public float z;
+
+		public Vector3(float x, float y, float z = 0f)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 zero
+		{
+			get
+			{
+				return new Vector3(0f, 0f, 0f);
+			}
+		}
+
+		public static Vector3 operator +(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		}
+
+		public static Vector3 operator -(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		public static Vector3 operator *(Vector3 a, float d)
+		{
+			return new Vector3(a.x * d, a.y * d, a.z * d);
+		}
+
+		public override string ToString()
+		{
+			return "(" + this.x + ", " + this.y + ", " + this.z + ")";
+		}
+	}
+}
