@@ -15,8 +15,8 @@ namespace UnityEngine
 		private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
 		/// <summary>Stand-in only: runs one frame of deltaSeconds: advances Time, runs Start (once, before the
-		/// first Update) and Update on every active, enabled MonoBehaviour, resumes coroutines, ticks the
-		/// widget tweeners and GoKit tweens, then runs LateUpdate.</summary>
+		/// first Update) and Update on every active, enabled MonoBehaviour (widget tweeners play there),
+		/// resumes coroutines, advances the GoKit tweens, then runs LateUpdate.</summary>
 		public static void Step(float deltaSeconds)
 		{
 			Time.deltaTime = deltaSeconds;
@@ -43,13 +43,15 @@ namespace UnityEngine
 					coroutines.Remove(coroutine);
 				}
 			}
+			Go.Update(deltaSeconds);
 			foreach (MonoBehaviour behaviour in Behaviours().Where(Live))
 			{
 				Send(behaviour, "LateUpdate");
 			}
 		}
 
-		/// <summary>Stand-in only: destroys every object and zeroes Time, so that a test or a reboot starts clean.</summary>
+		/// <summary>Stand-in only: destroys every object, stops every coroutine and tween, clears the sound
+		/// engine's record and zeroes Time, so that a test or a reboot starts clean.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray())
@@ -58,6 +60,8 @@ namespace UnityEngine
 			}
 			coroutines.Clear();
 			Prefab.templates.Clear();
+			Go.Clear();
+			SoundEngine.Clear();
 			Time.time = Time.deltaTime = 0f;
 			Time.frameCount = 0;
 		}

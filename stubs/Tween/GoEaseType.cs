@@ -1,0 +1,5 @@
+// Stands in for the tween library's (GoKit) ease types.
+public enum GoEaseType
+{
+	QuintOut
+}
