@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// <summary>The inactive template of the prefab at path, or null when prefabs.txt has no line for it.</summary>
 		internal static GameObject Load(string path)
 		{
-			lines = lines ?? File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "prefabs.txt")).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToDictionary(l => l.Split('|')[0].Trim());
+			lines = lines ?? File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", "prefabs.txt")).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToDictionary(l => l.Split(';')[0].Trim());
 			if (templates.TryGetValue(path, out GameObject template))
 			{
 				return template;
@@ -29,7 +29,7 @@ namespace UnityEngine
 			{
 				return null;
 			}
-			string[] parts = line.Split('|').Select(p => p.Trim()).ToArray();
+			string[] parts = line.Split(';').Select(p => p.Trim()).ToArray();
 			template = new GameObject(path.Split('/', '|').Last());
 			template.SetActive(false);
 			AddTypes(template, parts.Length > 1 ? parts[1] : "");

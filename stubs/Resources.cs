@@ -9,7 +9,8 @@ namespace UnityEngine
 	{
 		/// <summary>A GameObject is the prefab of that path in prefabs.txt (null, with an error logged, when it has
 		/// no line); a TextAsset is the file Resources/path (with or without its extension); other assets (art)
-		/// are blank placeholders named after the path.</summary>
+		/// are blank placeholders named after the path. Loaded as Object, a path is a prefab if it has a line,
+		/// else a Texture2D.</summary>
 		public static T Load<T>(string path) where T : Object
 		{
 			return (T)Load(path, typeof(T));
@@ -17,9 +18,9 @@ namespace UnityEngine
 
 		public static Object Load(string path, Type type)
 		{
-			if (type == typeof(GameObject))
+			GameObject prefab = type == typeof(GameObject) || type == typeof(Object) ? Prefab.Load(path) : null;
+			if (prefab != null || type == typeof(GameObject))
 			{
-				GameObject prefab = Prefab.Load(path);
 				if (prefab == null)
 				{
 					Debug.LogError("No prefab at " + path);
@@ -33,7 +34,7 @@ namespace UnityEngine
 				file = File.Exists(file) ? file : Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(file) + ".*").FirstOrDefault() : null;
 				return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) };
 			}
-			Object asset = (Object)Activator.CreateInstance(type, true);
+			Object asset = (Object)Activator.CreateInstance(type == typeof(Object) ? typeof(Texture2D) : type, true);
 			asset.name = path;
 			return asset;
 		}
