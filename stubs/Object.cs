@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		public override bool Equals(object other)
 		{
-			return other is Object o ? this == o : other == null && this == null;
+			return ReferenceEquals(this, other);
 		}
 
 		public override int GetHashCode()

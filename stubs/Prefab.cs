@@ -113,7 +113,7 @@ namespace UnityEngine
 			{
 				return map.TryGetValue(o, out Object mapped) ? mapped : o;
 			}
-			if (value is IList list && ElementType(value.GetType()) is Type element && typeof(Object).IsAssignableFrom(element))
+			if (value is IList list && ElementType(value.GetType()) is Type element)
 			{
 				IList copy = value is Array ? Array.CreateInstance(element, list.Count) : (IList)Activator.CreateInstance(value.GetType());
 				for (int i = 0; i < list.Count; i++)
