@@ -1,0 +1,9 @@
+namespace BattleModel
+{
+	using Battle;
+
+	public class DownMonitoringBuff : Buff
+	{
+		public bool IsTriggered { get; set; }
+	}
+}
