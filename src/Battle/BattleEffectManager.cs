@@ -35,17 +35,12 @@ namespace Battle
 		public List<Skill> Cutins { get; } = new List<Skill>();
 
 		/// <summary>
-		/// Null when the effect has no prefab. onEnd is called when a run of a non-looping effect
-		/// ends.
+		/// isVisible enables the effect's renderers; onEnd is called when a run of a non-looping
+		/// effect ends.
 		/// </summary>
 		public BattleEffect PopHeroSkillEffect(SkillEffectType effectType, Transform parent, Vector3 position, bool isVisible, bool isAutoPlay, EffectLoader.SkillEffectNameType nameType, EffectLoader.SkillEffectNameSuffix suffix1, EffectLoader.SkillEffectNameSuffix suffix2, Action onEnd = null)
 		{
-			GameObject go = ResourceManager.Spawn(EffectLoader.GetSkillEffectPath(effectType, nameType, suffix1, suffix2), parent, CategoryEnum.Default);
-			if (go == null)
-			{
-				return null;
-			}
-			BattleEffect effect = go.GetComponent<BattleEffect>();
+			BattleEffect effect = ResourceManager.Spawn(EffectLoader.GetSkillEffectPath(effectType, nameType, suffix1, suffix2), parent, CategoryEnum.Default).GetComponent<BattleEffect>();
 			effect.Stop();
 			effect.onEnd = onEnd;
 			effect.CachedTransform.position = position;

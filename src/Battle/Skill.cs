@@ -222,7 +222,7 @@ namespace Battle
 				float diff = BattleTimer.elapsedTime - elapsedTime;
 				if (diff > resetTime)
 				{
-					depth = -depthIncrement;
+					depth = 0;
 				}
 				depth += depthIncrement;
 				elapsedTime = BattleTimer.elapsedTime;
