@@ -1,7 +1,7 @@
 /// <summary>
 /// The target marker: a battle effect that plays once, and can be sought and resumed.
 /// </summary>
-public class BattleTargetEffect : Battle.BattleEffect
+public class BattleTargetEffect : Battle.BattleOneShotEffect
 {
 	public void Seek(float time)
 	{
@@ -16,10 +16,5 @@ public class BattleTargetEffect : Battle.BattleEffect
 	public void Resume()
 	{
 		this.IsPause = false;
-	}
-
-	private void Awake()
-	{
-		this.loop = false;
 	}
 }

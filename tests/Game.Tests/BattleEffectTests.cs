@@ -143,6 +143,23 @@ public class BattleEffectTests
 	}
 
 	[Fact]
+	public void SurrenderHealEffectFollowsEachPositiveHealAfterAFifthOfASecond()
+	{
+		Hero hero = MakeHero(1, 1);
+		SurrenderSoldierBuffEffect effect = new SurrenderSoldierBuffEffect(new Buff { BuffEffectType = SkillEffectType.surrender_soldier, BuffTarget = SkillStateChangeTarget.hp }, hero);
+		effect.Play();
+		effect.OnHealed(0);
+		Assert.Empty(Effects(hero));
+		effect.OnHealed(5);
+		effect.OnHealed(5);
+		BattleEffect heal = Effects(hero).Single();
+		Player.Step(0.125f);
+		Assert.True(heal.IsPause);
+		Player.Step(0.125f);
+		Assert.False(heal.IsPause);
+	}
+
+	[Fact]
 	public void SkillEffectStartsAfterItsDelayWhileTheHeroHasTheSkill()
 	{
 		Hero hero = MakeHero(1, 1);
@@ -167,6 +184,10 @@ public class BattleEffectTests
 		Assert.Equal(62, cutin.GetComponentInChildren<UISprite>().depth);
 		Assert.Contains(cutin.GetComponentsInChildren<UILabel>(), label => label.enabled && label.text == "Charge");
 		Assert.Contains("Play_SE_CUTIN_SKILL", SoundEngine.Posted);
+		cutin.Pause();
+		Player.Step(1f);
+		Assert.Single(manager.Cutins);
+		cutin.Resume();
 		Player.Step(1f);
 		Assert.Empty(manager.Cutins);
 		Assert.False(ResourceManager.IsContainsUsed(cutin.gameObject));
@@ -198,6 +219,25 @@ public class BattleEffectTests
 		target.Delete();
 		Player.Step(2f);
 		Assert.Equal(1, calls);
+	}
+
+	[Fact]
+	public void MarkerPausesResumesSeeksAndPlaysOnceOnly()
+	{
+		BattleTargetEffect marker = ResourceManager.Spawn("Battle/Effect/target_marker", null, Daughters.CategoryEnum.Default).GetComponent<BattleTargetEffect>();
+		TargetEffect target = TargetEffect.Setup(marker);
+		target.PlayOnce();
+		target.Pause();
+		Player.Step(2f);
+		Assert.False(target.IsAnimationEnd());
+		target.Resume();
+		target.Seek(0.75f);
+		Player.Step(0.25f);
+		Assert.True(target.IsAnimationEnd());
+		target.PlayOnce();
+		Assert.True(target.IsAnimationEnd());
+		target.Play();
+		Assert.False(target.IsAnimationEnd());
 	}
 
 	private static Hero MakeHero(int modelKey, int groupId)
