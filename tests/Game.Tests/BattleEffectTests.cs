@@ -186,15 +186,13 @@ public class BattleEffectTests
 		Assert.Contains("Play_SE_CUTIN_SKILL", SoundEngine.Posted);
 		cutin.Pause();
 		Player.Step(1f);
-		Assert.Single(manager.Cutins);
+		manager.AddSkillCutinHero(enemy, false, false, "detail");
+		Assert.Equal(new[] { 62, 64 }, manager.Cutins.Select(c => c.GetComponentInChildren<UISprite>().depth));
 		cutin.Resume();
 		Player.Step(1f);
 		Assert.Empty(manager.Cutins);
 		Assert.False(ResourceManager.IsContainsUsed(cutin.gameObject));
-
-		manager.AddSkillCutinHero(enemy, false, false, "detail");
-		Assert.Equal(64, manager.Cutins.Single().GetComponentInChildren<UISprite>().depth);
-		Player.Step(5.5f);
+		Player.Step(5f);
 		manager.AddSkillCutinHero(enemy, false, false, "detail");
 		Assert.Equal(62, manager.Cutins.Single().GetComponentInChildren<UISprite>().depth);
 	}
