@@ -101,6 +101,18 @@ public class UISceneManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Removes every screen, the root too, for a change of scene.
+	/// </summary>
+	public void RemoveAll()
+	{
+		while (Top != null)
+		{
+			Unspawn(Top);
+		}
+		Root = null;
+	}
+
+	/// <summary>
 	/// The device's back key: the top screen handles it.
 	/// </summary>
 	public void BackKey()

@@ -41,4 +41,11 @@ namespace DataModel
         TOWN_CENter,
         HOUSE
     }
+
+    public enum TextStatus
+    {
+        OK,
+        SHORT,
+        NGWORD
+    }
 }

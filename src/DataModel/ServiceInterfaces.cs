@@ -127,6 +127,16 @@ namespace DataModel
 
     public interface ITextService
     {
+        ITextStatusResult GetNamingStatus(string name);
+    }
+
+    public interface ITextStatusResult
+    {
+        string FinalText { get; }
+
+        TextStatus Status { get; }
+
+        string IncludedNgWord { get; }
     }
 
     public interface IInquiryService
@@ -176,6 +186,7 @@ namespace DataModel
 
     public interface IConstantMasterRepository
     {
+        int NAME_MIN_LENGTH { get; }
     }
 
     public interface IAssetBundleRepository

@@ -7,5 +7,6 @@ namespace DataModelImplements
     /// </summary>
     public class ConstantMasterRepository : IConstantMasterRepository
     {
+        public int NAME_MIN_LENGTH { get; set; }
     }
 }

@@ -63,6 +63,7 @@ namespace DataModelImplements
         public static IMotionEventMasterRepository motionEventMRepos;
         public static IBuildingMasterRepository buildingMRepos;
         public static IList<CivilizationMaster> civilizationMRepos;
+        public static IList<string> ngWordMRepos;
 
         public static IClock Clock { get; set; } = new SystemClock();
 

@@ -21,6 +21,7 @@ namespace DataModelImplements
             G.civilizationMRepos = Read<List<CivilizationMaster>>("civilization.json");
             G.uiDicMapping = new UIDicMapping(Read<Dictionary<string, string>>("ui_dictionary.json"));
             G.constant = Read<ConstantMasterRepository>("constant.json");
+            G.ngWordMRepos = Read<List<string>>("ng_word.json");
             G.motionEventMRepos = new MotionEventMasterRepository();
         }
 

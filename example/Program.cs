@@ -1,0 +1,28 @@
+using System;
+using System.Linq;
+
+using Daughters;
+
+using UnityEngine;
+
+/// <summary>
+/// The engine's part: creates the Game object, runs frames until the opening has settled, and prints
+/// what the screen shows.
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Player.Reset();
+		new GameObject("Game").AddComponent<Game>();
+		for (int frame = 0; frame < 30; frame++)
+		{
+			Player.Step(1f / 30f);
+		}
+		Console.WriteLine("Screens: " + string.Join(" > ", UISceneManager.Instance.Screens.Select(screen => screen.Name)));
+		foreach (UILabel label in UISceneManager.Instance.GetComponentsInChildren<UILabel>())
+		{
+			Console.WriteLine(label.name + ": " + label.text);
+		}
+	}
+}

@@ -1,0 +1,7 @@
+public class CivilizationUIHelper
+{
+	public enum Trigger
+	{
+		Startup
+	}
+}

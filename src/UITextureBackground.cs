@@ -1,0 +1,6 @@
+/// <summary>
+/// A screen's background texture.
+/// </summary>
+public class UITextureBackground : UITexture
+{
+}

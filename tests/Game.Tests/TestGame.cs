@@ -1,0 +1,37 @@
+using DataModel;
+using Daughters;
+using UnityEngine;
+
+/// <summary>
+/// Boots the game as the engine would and runs frames; tests of every job start here.
+/// </summary>
+public static class TestGame
+{
+    /// <summary>
+    /// A clean start; progress, when given, replaces the login's tutorial progress before the opening starts.
+    /// </summary>
+    public static Game Boot(TutorialModel.ProgressEnum? progress = null)
+    {
+        Player.Reset();
+        ResourceManager.Clear();
+        GameServer.Reset();
+        Game game = new GameObject("Game").AddComponent<Game>();
+        if (progress != null)
+        {
+            Model.Instance.TutorialModel.Progress = progress.Value;
+        }
+        Run(1f);
+        return game;
+    }
+
+    /// <summary>
+    /// Runs frames of a tenth of a second for that many seconds.
+    /// </summary>
+    public static void Run(float seconds)
+    {
+        for (float time = 0f; time < seconds; time += 0.1f)
+        {
+            Player.Step(0.1f);
+        }
+    }
+}
