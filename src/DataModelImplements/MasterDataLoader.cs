@@ -12,7 +12,7 @@ namespace DataModelImplements
     /// </summary>
     public static class MasterDataLoader
     {
-        private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { Converters = { new JsonStringEnumConverter() } };
+        private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { AllowTrailingCommas = true, Converters = { new JsonStringEnumConverter() } };
 
         public static void Load()
         {

@@ -3,6 +3,7 @@
 // A test may change State, or call Reset to seed it again.
 using System;
 using System.IO;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 
 public static partial class GameServer
@@ -11,7 +12,7 @@ public static partial class GameServer
 
 	public static JsonObject State
 	{
-		get { return state ?? (state = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameServer.json"))).AsObject()); }
+		get { return state ?? (state = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameServer.json")), null, new JsonDocumentOptions { AllowTrailingCommas = true }).AsObject()); }
 		set { state = value; }
 	}
 
