@@ -18,7 +18,15 @@ namespace DataModel
 
     public enum GameElementType
     {
-        food
+        food,
+        building,
+        common,
+        commander,
+        egg,
+        hero,
+        item,
+        reinforcements,
+        technology
     }
 
     public enum SpecialNewsLinkType

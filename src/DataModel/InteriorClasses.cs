@@ -1,6 +1,7 @@
 namespace DataModel
 {
     using DataModel.TroopsClasses;
+    using DataModelImplements;
     using System.Collections.Generic;
 
     public class Interior
@@ -65,7 +66,7 @@ namespace DataModel
         public List<PersonCivilization> civilizations { get; }
     }
 
-    public class PersonCivilization
+    public class PersonCivilization : ICivilization
     {
         public PersonCivilization(int civilization_m_id)
         {
@@ -73,9 +74,10 @@ namespace DataModel
         }
 
         public int civilization_m_id { get; }
+        public int CivilizationID { get { return this.civilization_m_id; } }
     }
 
-    public class PersonBuilding
+    public class PersonBuilding : IBuilding
     {
         public PersonBuilding(int id, int building_m_id, int x, int y, int level, long build_time, long remove_time, long raise_level_time, long storage_time, int received_civ_exp_level, long received_civ_exp_time, int civilization_m_id, int place_civilization_m_id)
         {
@@ -83,14 +85,22 @@ namespace DataModel
             this.building_m_id = building_m_id;
             this.x = x;
             this.y = y;
+            this.level = level;
             this.build_time = build_time;
+            this.civilization_m_id = civilization_m_id;
         }
 
         public int id { get; }
         public int building_m_id { get; }
         public int x { get; }
         public int y { get; }
+        public int level { get; }
         public long build_time { get; }
+        public int civilization_m_id { get; }
+        public BuildingCategory BuildingCategory { get { return G.buildingMRepos.GetBuildingClassMaster(this.building_m_id).category; } }
+        public int BuildingClassId { get { return this.building_m_id; } }
+        public int CivilizationAge { get { return G.buildingMRepos.GetBuildingLevelMaster(this.building_m_id, this.level).age; } }
+        public int CivilizationId { get { return this.civilization_m_id; } }
     }
 
     public class PersonBuildingItem

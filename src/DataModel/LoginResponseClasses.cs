@@ -71,11 +71,13 @@ namespace DataModel
 
     public class PrivatePerson
     {
-        public PrivatePerson(int id, string name, int level, int a4, long a5, long a6, SnsType sns_type, int a8, int a9, LanguageCode language, List<int> a11, List<int> a12, int a13, int a14, int a15, TutorialProgress tutorial_progress, int a17, bool a18, string a19, string a20, long a21)
+        public PrivatePerson(int id, string name, int level, int a4, long a5, long a6, SnsType sns_type, int a8, int a9, LanguageCode language, List<int> a11, List<int> a12, int tier_m_id, int a14, int a15, TutorialProgress tutorial_progress, int a17, bool a18, string a19, string a20, long a21)
         {
+            this.tier_m_id = tier_m_id;
             this.tutorial_progress = tutorial_progress;
         }
 
+        public int tier_m_id { get; }
         public TutorialProgress tutorial_progress { get; }
     }
 

@@ -1,15 +1,44 @@
 namespace DataModel
 {
+    using System;
+    using System.Collections.Generic;
+
     public interface ILogService
     {
     }
 
     public interface IPlayerService
     {
+        int Wood { get; }
+        int Food { get; }
+        int Gold { get; }
+        int Stone { get; }
+        ITierInformation TierInformation { get; }
+        string TierLargeIconSpriteName { get; }
+        void ApplyWorldMapResponse(WorldMapResponse response);
     }
 
     public interface IPlayerCivilization
     {
+        ICivilization CurrentCivilization { get; }
+    }
+
+    public interface ICivilization
+    {
+        int CivilizationID { get; }
+    }
+
+    public interface ITierInformation
+    {
+        string CurrentClassName { get; }
+    }
+
+    public interface IBuilding
+    {
+        BuildingCategory BuildingCategory { get; }
+        int BuildingClassId { get; }
+        int CivilizationAge { get; }
+        int CivilizationId { get; }
     }
 
     public interface ITechnologyTree
@@ -18,6 +47,10 @@ namespace DataModel
 
     public interface ICity
     {
+        IPlayerService Player { get; }
+        IPlayerCivilization PlayerCivilization { get; }
+        int[] GetBuildingIds();
+        IBuilding GetBuilding(int buildingId);
     }
 
     public interface IDeckService
@@ -38,6 +71,15 @@ namespace DataModel
 
     public interface IBattleService
     {
+        int Cost { get; }
+        IList<Rival> Rivals { get; }
+        bool CanAsyncBattle { get; }
+        bool IsAsyncBattleTutorial { get; }
+        bool IsClearAsyncBattleTutorialDisplay { get; }
+        void ClearAsyncBattleTutorialDisplay();
+        BattleExpBonusEvent GetBattleExpBonusEvent();
+        ResourceNotConsumeEvent GetResourceNotConsumeEvent(bool isSync);
+        void WorldMap(bool isRefresh, Action onSuccess, Action onError);
     }
 
     public interface IRewardService
@@ -58,6 +100,20 @@ namespace DataModel
 
     public interface ICampaignService
     {
+        IList<ICampaignCategory> CampaignCategories { get; }
+        ICampaignScenario FocusCampaignScenario { get; }
+        bool IsEventModeNow { get; }
+        bool HasClearedAllScenarios { get; }
+        bool HasDisplayedClearedAllScenarios { get; set; }
+        bool HasClearedAllScenarioLevels { get; }
+        bool HasDisplayedClearedAllScenarioLevels { get; set; }
+        bool IsShowOpenEffectCampaignCategory();
+        void OpenEffectCampaignCategory();
+        ICampaignCategory GetNewestCategory();
+        ICampaignCategory GetBeforeCategoryFromNewest(int count);
+        void SetFocusNewestCampaignScenario();
+        IList<ICampaignWorldMapInfo> GetCampaignWorldMapInfoForSplice(WorldMapGraphicType graphicType);
+        void ApplyWorldMapResponse(WorldMapResponse response);
     }
 
     public interface ISyncBattleService
@@ -135,6 +191,7 @@ namespace DataModel
 
     public interface ITutorialService
     {
+        bool IsNotClearBattle { get; }
     }
 
     public interface IDataLinkService
@@ -151,6 +208,10 @@ namespace DataModel
 
     public interface IChronicleService
     {
+        IChronicle Chronicle { get; }
+        bool CanChronicleBattle { get; }
+        ICampaignScenario UnlockingCampaignScenario { get; }
+        void ApplyWorldMapResponse(WorldMapResponse response);
     }
 
     public interface IHeroTrimmingService
@@ -159,6 +220,13 @@ namespace DataModel
 
     public interface IDominanceService
     {
+        IDominance Dominance { get; }
+        IBaseDominanceData DominanceData { get; }
+        bool CanJoinDominance { get; }
+        bool IsOpen { get; }
+        bool IsShowStartEffect { get; }
+        void RefreshDominanceData(Action onComplete);
+        void ApplyWorldMapResponse(WorldMapResponse response);
     }
 
     public interface IChatService

@@ -3,6 +3,7 @@ namespace DataModelImplements
     using DataModel;
     using DataModel.TroopsClasses;
     using System.Collections.Generic;
+    using System.Linq;
 
     public class City : ICity
     {
@@ -25,6 +26,20 @@ namespace DataModelImplements
             this.oneXOneExpandObjectDestroyedCount = oneXOneExpandObjectDestroyedCount;
             this.twoXTwoExpandObjectDestroyedCount = twoXTwoExpandObjectDestroyedCount;
             this.fourXFourExpandObjectDestroyedCount = fourXFourExpandObjectDestroyedCount;
+        }
+
+        public IPlayerService Player { get { return G.playerService; } }
+
+        public IPlayerCivilization PlayerCivilization { get { return G.playerCivilization; } }
+
+        public int[] GetBuildingIds()
+        {
+            return this.buildings.Select(building => building.id).ToArray();
+        }
+
+        public IBuilding GetBuilding(int buildingId)
+        {
+            return this.buildings.Find(building => building.id == buildingId);
         }
     }
 }

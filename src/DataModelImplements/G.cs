@@ -63,6 +63,8 @@ namespace DataModelImplements
         public static IMotionEventMasterRepository motionEventMRepos;
         public static IBuildingMasterRepository buildingMRepos;
         public static IList<CivilizationMaster> civilizationMRepos;
+        public static CampaignCategory[] campaignMRepos;
+        public static List<TierMaster> tierMRepos;
 
         public static IClock Clock { get; set; } = new SystemClock();
 

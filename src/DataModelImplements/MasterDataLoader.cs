@@ -22,6 +22,8 @@ namespace DataModelImplements
             G.uiDicMapping = new UIDicMapping(Read<Dictionary<string, string>>("ui_dictionary.json"));
             G.constant = Read<ConstantMasterRepository>("constant.json");
             G.motionEventMRepos = new MotionEventMasterRepository();
+            G.campaignMRepos = Read<CampaignCategory[]>("campaign.json");
+            G.tierMRepos = Read<List<TierMaster>>("tier.json");
         }
 
         public static T Read<T>(string file)

@@ -10,5 +10,7 @@ namespace DataModelImplements
         {
             this.civilization = civilization;
         }
+
+        public ICivilization CurrentCivilization { get { return this.civilization.civilizations.Find(playerCivilization => playerCivilization.civilization_m_id == this.civilization.civilization_m_id); } }
     }
 }

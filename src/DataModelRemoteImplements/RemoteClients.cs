@@ -56,10 +56,6 @@ namespace DataModelRemoteImplements
     {
     }
 
-    public class BattleServiceRemote
-    {
-    }
-
     public class BattleRobServiceRemote
     {
     }
@@ -89,10 +85,6 @@ namespace DataModelRemoteImplements
     }
 
     public class ChronicleServiceRemote
-    {
-    }
-
-    public class DominanceServiceRemote
     {
     }
 

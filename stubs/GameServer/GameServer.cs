@@ -29,6 +29,12 @@ public static partial class GameServer
 		JsonObject response;
 		switch (api)
 		{
+		case "worldmap":
+			response = WorldMap(request);
+			break;
+		case "dominance":
+			response = DominanceData();
+			break;
 		default:
 			response = Error("UNKNOWN_API");
 			break;
