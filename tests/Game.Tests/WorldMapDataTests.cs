@@ -1,0 +1,156 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using DataModel;
+using DataModelImplements;
+using Xunit;
+
+public class WorldMapDataTests
+{
+    private class FixedClock : IClock
+    {
+        public long Now { get; set; }
+    }
+
+    private const string State = "{'worldMap': {'rivals': [{'name': 'a'}, {'name': 'b'}, {'name': 'c'}, {'name': 'd'}], 'cleared_levels': [101, 102], 'cost': 300,"
+        + " 'exp_bonus_events': [{'start_time': 100, 'end_time': 200}], 'resource_not_consume_events': [{'start_time': 100, 'end_time': 200, 'event_type': 'Async'}],"
+        + " 'event_campaign': {'start_time': 100, 'end_time': 200}, 'chronicle': {'start_time': 100, 'end_time': 200, 'close_time': 300, 'unlock_scenario_id': 2}},"
+        + " 'dominance': {'event_status': 'OPEN', 'can_join': true, 'start_effect': true, 'point': 70}}";
+
+    private readonly FixedClock clock = new FixedClock { Now = 150 };
+    private readonly DataModelComposition d;
+
+    public WorldMapDataTests()
+    {
+        G.Clock = this.clock;
+        MasterDataLoader.Load();
+        GameServer.State = JsonNode.Parse(State.Replace('\'', '"')).AsObject();
+        this.d = new DataModelComposition(new AccountLoginResponseFactory().Create());
+        DataModelRemoteLoader.SetUp();
+    }
+
+    private (bool, bool) Request(bool isRefresh)
+    {
+        bool success = false, error = false;
+        this.d.BattleService.WorldMap(isRefresh, () => success = true, () => error = true);
+        return (success, error);
+    }
+
+    private string Statuses(params int[] cleared)
+    {
+        GameServer.State["worldMap"]["cleared_levels"] = new JsonArray(cleared.Select(id => (JsonNode)id).ToArray());
+        this.Request(false);
+        return string.Concat(G.campaignMRepos.SelectMany(category => category.scenarios).SelectMany(scenario => scenario.levels).Select(level => level.Status.ToString()[0]));
+    }
+
+    [Fact]
+    public void WorldMapAnswerFillsTheServices()
+    {
+        Assert.Equal((true, false), this.Request(false));
+        Assert.Equal(new[] { "a", "b", "c" }, this.d.BattleService.Rivals.Select(rival => rival.Name));
+        Assert.True(this.d.BattleService.CanAsyncBattle);
+        Assert.False(this.d.BattleService.IsAsyncBattleTutorial);
+        Assert.Equal(300, this.d.BattleService.Cost);
+        Assert.Equal(CampaignLevelStatus.OPEN, G.campaignMRepos[0].scenarios[0].Hard.Status);
+        Assert.Equal(ResourceNotConsumeEventType.Async, this.d.BattleService.GetResourceNotConsumeEvent(false).EventType);
+        Assert.Null(this.d.BattleService.GetResourceNotConsumeEvent(true));
+        Assert.True(this.d.CampaignService.IsEventModeNow);
+        Assert.False(this.d.ChronicleService.CanChronicleBattle);
+        Assert.True(this.d.DominanceService.IsOpen && this.d.DominanceService.IsShowStartEffect);
+        Assert.Equal(70, this.d.DominanceService.DominanceData.Point);
+        Assert.Equal(10000, this.d.City.Player.Wood);
+    }
+
+    [Fact]
+    public void RefreshTakesTheCostAndOffersTheNextRivals()
+    {
+        this.Request(false);
+        Assert.Equal((true, false), this.Request(true));
+        Assert.Equal(new[] { "d", "a", "b" }, this.d.BattleService.Rivals.Select(rival => rival.Name));
+        IPlayerService player = this.d.City.Player;
+        Assert.Equal(new[] { 9700, 9700, 9700, 9700 }, new[] { player.Wood, player.Food, player.Gold, player.Stone });
+        Assert.False(this.d.DominanceService.IsShowStartEffect);
+    }
+
+    [Fact]
+    public void ServerWithNoRivalRefusesTheRefresh()
+    {
+        GameServer.State["worldMap"]["rivals"] = new JsonArray();
+        Assert.Equal((true, false), this.Request(false));
+        Assert.False(this.d.BattleService.CanAsyncBattle);
+        Assert.Equal((false, true), this.Request(true));
+        Assert.Equal(10000, this.d.City.Player.Wood);
+    }
+
+    [Fact]
+    public void CityJoinsTheLoginWithTheMasters()
+    {
+        IBuilding townCenter = this.d.City.GetBuilding(this.d.City.GetBuildingIds()[0]);
+        Assert.Equal((BuildingCategory.COMMON, 1, 1, 1), (townCenter.BuildingCategory, townCenter.BuildingClassId, townCenter.CivilizationAge, townCenter.CivilizationId));
+        Assert.Equal(1, this.d.City.PlayerCivilization.CurrentCivilization.CivilizationID);
+        Assert.Equal("Bronze", this.d.PlayerService.TierInformation.CurrentClassName);
+    }
+
+    [Fact]
+    public void LevelsOpenOneAfterAnother()
+    {
+        Assert.Equal("OLLLLLLLL", this.Statuses());
+        Assert.True(this.d.TutorialService.IsNotClearBattle);
+        Assert.Equal("COLOLLLLL", this.Statuses(101));
+        Assert.Equal("CCOOLLLLL", this.Statuses(101, 102));
+        Assert.Equal("COLCOLOLL", this.Statuses(101, 201));
+        Assert.True(this.d.ChronicleService.CanChronicleBattle);
+        Assert.Same(G.campaignMRepos[1], this.d.CampaignService.GetNewestCategory());
+        this.d.CampaignService.SetFocusNewestCampaignScenario();
+        Assert.Equal(3, this.d.CampaignService.FocusCampaignScenario.CampaignScenarioID);
+        Assert.False(this.d.CampaignService.HasClearedAllScenarios);
+        Assert.Equal("COLCOLCOL", this.Statuses(101, 201, 301));
+        Assert.True(this.d.CampaignService.HasClearedAllScenarios);
+        Assert.False(this.d.CampaignService.HasClearedAllScenarioLevels);
+        Assert.Equal("CCCCCCCCC", this.Statuses(101, 102, 103, 201, 202, 203, 301, 302, 303));
+        Assert.True(this.d.CampaignService.HasClearedAllScenarioLevels);
+    }
+
+    [Fact]
+    public void CategoryOpeningIsShownOnceButNotOnTheFirstAnswer()
+    {
+        ICampaignService campaign = this.d.CampaignService;
+        this.Statuses(101, 201);
+        Assert.False(campaign.IsShowOpenEffectCampaignCategory());
+        G.campaignService = campaign = new CampaignService();
+        this.Statuses(101);
+        this.Statuses(101, 201);
+        Assert.True(campaign.IsShowOpenEffectCampaignCategory());
+        Assert.Same(G.campaignMRepos[0], campaign.GetBeforeCategoryFromNewest(1));
+        campaign.OpenEffectCampaignCategory();
+        Assert.False(campaign.IsShowOpenEffectCampaignCategory());
+    }
+
+    [Fact]
+    public void EventsRunOnlyInTheirPeriod()
+    {
+        this.Request(false);
+        foreach ((long now, bool running) in new[] { (99L, false), (100L, true), (199L, true), (200L, false) })
+        {
+            this.clock.Now = now;
+            Assert.Equal(running, this.d.BattleService.GetBattleExpBonusEvent() != null);
+            Assert.Equal(running, this.d.BattleService.GetResourceNotConsumeEvent(false) != null);
+            Assert.Equal(running, this.d.CampaignService.IsEventModeNow);
+            Assert.Equal(running, this.d.ChronicleService.Chronicle.IsDuringEvent);
+        }
+        Assert.False(this.d.ChronicleService.Chronicle.IsClose);
+        this.clock.Now = 300;
+        Assert.True(this.d.ChronicleService.Chronicle.IsClose);
+    }
+
+    [Fact]
+    public void DominanceResultIsFetchedOnItsOwn()
+    {
+        GameServer.State["dominance"]["event_status"] = "RESULT";
+        this.Request(false);
+        Assert.Null(this.d.DominanceService.DominanceData);
+        bool done = false;
+        this.d.DominanceService.RefreshDominanceData(() => done = true);
+        Assert.True(done);
+        Assert.Equal(70, this.d.DominanceService.DominanceData.Point);
+    }
+}
