@@ -59,9 +59,6 @@ namespace DataModel
         public bool IsOpen { get { return this.scenarios[0].Easy.Status != CampaignLevelStatus.LOCKED; } }
     }
 
-    /// <summary>
-    /// levels holds the easy, normal and hard levels in that order.
-    /// </summary>
     public class CampaignScenario : ICampaignScenario
     {
         public int CampaignScenarioID { get; set; }

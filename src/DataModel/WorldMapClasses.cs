@@ -42,8 +42,7 @@ namespace DataModel
     }
 
     /// <summary>
-    /// The chronicle's button shows until CloseTime; its battles open for the running period only,
-    /// to a player who has cleared the easy level of the unlocking scenario.
+    /// Its button shows until CloseTime; its battles need the unlocking scenario's easy level cleared.
     /// </summary>
     public class Chronicle : TimedEvent, IChronicle
     {

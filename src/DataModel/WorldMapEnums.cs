@@ -2,8 +2,7 @@ namespace DataModel
 {
     public enum BuildingCategory
     {
-        COMMON,
-        MILITARY
+        COMMON
     }
 
     public enum ResourceType

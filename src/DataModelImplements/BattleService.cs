@@ -14,9 +14,9 @@ namespace DataModelImplements
         private readonly AsyncOffensiveBattleCount asyncOffensiveBattleCount;
         private readonly int incompleteBattleType;
         private readonly long incompleteBattleId;
-        private List<Rival> rivals = new List<Rival>();
-        private List<BattleExpBonusEvent> expBonusEvents = new List<BattleExpBonusEvent>();
-        private List<ResourceNotConsumeEvent> resourceNotConsumeEvents = new List<ResourceNotConsumeEvent>();
+        private List<Rival> rivals;
+        private List<BattleExpBonusEvent> expBonusEvents;
+        private List<ResourceNotConsumeEvent> resourceNotConsumeEvents;
 
         public BattleService()
         {
@@ -58,8 +58,8 @@ namespace DataModelImplements
         }
 
         /// <summary>
-        /// Asks the game server for the world map (with isRefresh, for new rivals at the cost) and
-        /// hands the answer to every service that shows a part of it before onSuccess runs.
+        /// Hands the game server's answer to every service that shows a part of it, then runs
+        /// onSuccess; a refresh asks for new rivals at the cost.
         /// </summary>
         public void WorldMap(bool isRefresh, Action onSuccess, Action onError)
         {

@@ -6,9 +6,9 @@ namespace DataModelImplements
     using System.Linq;
 
     /// <summary>
-    /// The campaign master with each level's status from the cleared levels of the last world-map
-    /// answer: the first scenario's easy level is open, a harder level opens when the one below it
-    /// is cleared, and the next scenario opens when this one's easy level is cleared.
+    /// Each level's status comes from the cleared levels of the last world-map answer: the first
+    /// easy level is open, a harder level opens when the one below it is cleared, and the next
+    /// scenario opens when this one's easy level is cleared.
     /// </summary>
     public class CampaignService : ICampaignService
     {

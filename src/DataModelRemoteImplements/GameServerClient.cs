@@ -5,8 +5,8 @@ namespace DataModelRemoteImplements
     using System.Text.Json.Serialization;
 
     /// <summary>
-    /// Sends a request to the game server as JSON text (names in snake case) and reads its answer:
-    /// an answer with an error code goes to onError, any other is read into T for onSuccess.
+    /// Sends a request to the game server as JSON text; an answer with an error code goes to
+    /// onError, any other is read into T for onSuccess.
     /// </summary>
     public static class GameServerClient
     {
