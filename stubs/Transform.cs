@@ -24,6 +24,14 @@ namespace UnityEngine
 			}
 		}
 
+		public int childCount
+		{
+			get
+			{
+				return this.children.Count;
+			}
+		}
+
 		public Vector3 localPosition { get; set; }
 
 		public Quaternion localRotation { get; set; } = Quaternion.identity;
@@ -50,6 +58,11 @@ namespace UnityEngine
 			{
 				this.localRotation = this.parent == null ? value : Quaternion.Inverse(this.parent.rotation) * value;
 			}
+		}
+
+		public Transform GetChild(int index)
+		{
+			return this.children[index];
 		}
 
 		/// <summary>Finds a child by name, or a descendant by a path of names joined by '/'.</summary>

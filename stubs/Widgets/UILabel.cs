@@ -1,4 +1,5 @@
-// Stands in for the widget library's UILabel: every character takes CharacterWidth units of the width.
+// Stands in for the widget library's UILabel: every character takes CharacterWidth units of the width;
+// the text, its size and color are kept.
 using System;
 
 public class UILabel : UIWidget
@@ -7,6 +8,8 @@ public class UILabel : UIWidget
 	public const int CharacterWidth = 10;
 
 	public string text { get; set; } = "";
+
+	public int fontSize { get; set; }
 
 	/// <summary>The text cut to the characters that the label's width holds.</summary>
 	public string processedText
