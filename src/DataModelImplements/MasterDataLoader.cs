@@ -23,6 +23,8 @@ namespace DataModelImplements
             G.constant = Read<ConstantMasterRepository>("constant.json");
             G.ngWordMRepos = Read<List<string>>("ng_word.json");
             G.motionEventMRepos = new MotionEventMasterRepository();
+            G.campaignMRepos = Read<CampaignCategory[]>("campaign.json");
+            G.tierMRepos = Read<List<TierMaster>>("tier.json");
         }
 
         public static T Read<T>(string file)
