@@ -6,4 +6,45 @@ public static class DMUtility
 	{
 		return G.uiDicMapping.Get(key);
 	}
+
+	/// <summary>
+	/// The bundle of the buildings common to every civilization.
+	/// </summary>
+	public static string GetBuildingAssetBundleName()
+	{
+		return "building-common.unity3d";
+	}
+
+	public static string GetBuildingAssetBundleName(int civilizationId)
+	{
+		return "building-civ" + civilizationId + ".unity3d";
+	}
+
+	/// <summary>
+	/// The bundle of a civilization's buildings of one age; the class picks the atlas in it.
+	/// </summary>
+	public static string GetBuildingAssetBundleName(int buildingClassId, int civilizationAge, int civilizationId)
+	{
+		return "building-civ" + civilizationId + "-age" + civilizationAge + ".unity3d";
+	}
+
+	public static string GetBuildingAtlasName()
+	{
+		return "BuildingAtlas-common";
+	}
+
+	public static string GetBuildingAtlasName(int civilizationId)
+	{
+		return "BuildingAtlas-civ" + civilizationId;
+	}
+
+	public static string GetBuildingAtlasName(int buildingClassId, int civilizationAge, int civilizationId)
+	{
+		return "BuildingAtlas-civ" + civilizationId + "-age" + civilizationAge + "-" + buildingClassId;
+	}
+
+	public static string AssetBundlePathOf(string assetBundleName, string assetName)
+	{
+		return assetBundleName + Daughters.Constants.separatorAssetBundle + assetName;
+	}
 }
