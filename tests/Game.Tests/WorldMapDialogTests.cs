@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using DataModel;
 using UnityEngine;
 using Xunit;
@@ -23,6 +24,8 @@ public class WorldMapDialogTests
         {
             new DataModelComposition(new AccountLoginResponseFactory { Resource = resources }.Create());
         }
+        GameServer.State["worldMap"]["cost"] = 500;
+        GameServer.State["worldMap"]["cleared_levels"] = new JsonArray(101);
         Model.Instance.D.BattleService.WorldMap(false, () => { }, null);
     }
 
@@ -109,8 +112,6 @@ public class WorldMapDialogTests
     [Fact]
     public void OverlayShowsTheTitleEffectAndATapOrBackRunsTheCallbackOnce()
     {
-        TestGame.Boot();
-        UISceneNode below = UISceneManager.Instance.Top;
         int ended = 0;
         WorldMapEffectUI.ShowCampaignAllCleared(() => ended++);
         Assert.True(UISceneManager.Instance.IsIndicatorShown);
@@ -126,12 +127,12 @@ public class WorldMapDialogTests
         Assert.Null(title.clip);
         overlay.OnScreenTapped();
         Assert.Equal(1, ended);
-        Assert.Same(below, UISceneManager.Instance.Top);
+        Assert.Same(this.below, UISceneManager.Instance.Top);
         WorldMapEffectUI.ShowAsyncUnlocked(() => ended++);
         TestGame.Run(1f);
         Assert.Equal("Conquest Unlocked", UISceneManager.Instance.Top.GetComponentInChildren<Animation>().GetComponentInChildren<UILabel>().text);
         UISceneManager.Instance.BackKey();
         Assert.Equal(2, ended);
-        Assert.Same(below, UISceneManager.Instance.Top);
+        Assert.Same(this.below, UISceneManager.Instance.Top);
     }
 }
