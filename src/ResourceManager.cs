@@ -1,8 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 using Daughters;
+
+using DataModelImplements;
 
 using UnityEngine;
 
@@ -100,6 +104,18 @@ public static class ResourceManager
 	}
 
 	/// <summary>
+	/// Copies the bundle files from the asset server (its address is in Resources/asset_server.txt,
+	/// relative to the program's folder unless absolute) into the cache folder, a file a frame.
+	/// onProgress gets speed (bytes a second), bytes done, total bytes, files done and files failed,
+	/// once at the start and after each file; a file that fails counts its bytes as done, so that the
+	/// last call has bytes done equal to the total.
+	/// </summary>
+	public static void DownloadAssetBundles(ICollection<string> fileList, Action<long, long, long, long, long> onProgress)
+	{
+		Game.Instance.Launcher.Launch(Download(fileList, onProgress));
+	}
+
+	/// <summary>
 	/// Forgets every asset, pool and spawned object, for a reboot.
 	/// </summary>
 	public static void Clear()
@@ -107,6 +123,32 @@ public static class ResourceManager
 		assets.Clear();
 		pools.Clear();
 		used.Clear();
+	}
+
+	private static IEnumerator Download(ICollection<string> fileList, Action<long, long, long, long, long> onProgress)
+	{
+		Uri server = new Uri(new Uri(Application.dataPath), Resources.Load<TextAsset>("asset_server").text.Trim());
+		Directory.CreateDirectory(Application.temporaryCachePath);
+		long totalBytes = fileList.Sum(G.assetbundleMRepos.GetSize);
+		long currentBytes = 0L, doneFiles = 0L, failedFiles = 0L;
+		float start = Time.time;
+		onProgress(0L, 0L, totalBytes, 0L, 0L);
+		foreach (string file in fileList)
+		{
+			WWW www = new WWW(new Uri(server, file).AbsoluteUri);
+			yield return www;
+			if (www.error == null)
+			{
+				File.WriteAllBytes(Path.Combine(Application.temporaryCachePath, file), www.bytes);
+				doneFiles++;
+			}
+			else
+			{
+				failedFiles++;
+			}
+			currentBytes += G.assetbundleMRepos.GetSize(file);
+			onProgress((long)(currentBytes / (Time.time - start)), currentBytes, totalBytes, doneFiles, failedFiles);
+		}
 	}
 
 	private static IEnumerator Load(IList<string> names, Type type, bool nextFrame, Action<Type, string> onLoaded)

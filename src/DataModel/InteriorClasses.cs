@@ -1,7 +1,9 @@
 namespace DataModel
 {
     using DataModel.TroopsClasses;
+    using DataModelImplements;
     using System.Collections.Generic;
+    using System.Linq;
 
     public class Interior
     {
@@ -65,7 +67,7 @@ namespace DataModel
         public List<PersonCivilization> civilizations { get; }
     }
 
-    public class PersonCivilization
+    public class PersonCivilization : ICivilization
     {
         public PersonCivilization(int civilization_m_id)
         {
@@ -73,6 +75,7 @@ namespace DataModel
         }
 
         public int civilization_m_id { get; }
+        public ICivilizationMaster CivilizationMaster { get { return G.civilizationMRepos.First(master => master.civilization_m_id == this.civilization_m_id); } }
     }
 
     public class PersonBuilding

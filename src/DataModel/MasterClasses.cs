@@ -30,7 +30,14 @@ namespace DataModel
         public int PeriodBuild { get; }
     }
 
-    public class CivilizationMaster
+    public interface ICivilizationMaster
+    {
+        string Code { get; }
+        string Name { get; }
+        string StartupDescription { get; }
+    }
+
+    public class CivilizationMaster : ICivilizationMaster
     {
         public CivilizationMaster(int civilization_m_id)
         {
@@ -38,6 +45,9 @@ namespace DataModel
         }
 
         public int civilization_m_id { get; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string StartupDescription { get; set; }
     }
 
     public interface IBuildingMasterRepository

@@ -25,5 +25,14 @@ namespace DataModel
         public PreDataModel PreDataModel { get; private set; }
 
         public TutorialModel TutorialModel { get; private set; }
+
+        /// <summary>
+        /// The sound banks come in the asset bundles: after a download the banks loaded before are
+        /// dropped, so that the sounds load the new ones.
+        /// </summary>
+        public void ResetSoundBankNameCache()
+        {
+            Daughters.SoundManager.UnloadAllBank();
+        }
     }
 }

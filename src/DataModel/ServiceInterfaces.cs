@@ -12,6 +12,11 @@ namespace DataModel
     {
     }
 
+    public interface ICivilization
+    {
+        ICivilizationMaster CivilizationMaster { get; }
+    }
+
     public interface ITechnologyTree
     {
     }
@@ -187,10 +192,12 @@ namespace DataModel
     public interface IConstantMasterRepository
     {
         int NAME_MIN_LENGTH { get; }
+        float CIVILIZATION_DISPLAY_TIME { get; }
     }
 
     public interface IAssetBundleRepository
     {
+        long GetSize(string assetBundleName);
     }
 
     public interface IParameterMasterRepository

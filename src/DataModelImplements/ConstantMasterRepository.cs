@@ -8,5 +8,7 @@ namespace DataModelImplements
     public class ConstantMasterRepository : IConstantMasterRepository
     {
         public int NAME_MIN_LENGTH { get; set; }
+
+        public float CIVILIZATION_DISPLAY_TIME { get; set; }
     }
 }

@@ -23,6 +23,7 @@ namespace DataModelImplements
             G.constant = Read<ConstantMasterRepository>("constant.json");
             G.ngWordMRepos = Read<List<string>>("ng_word.json");
             G.motionEventMRepos = new MotionEventMasterRepository();
+            G.assetbundleMRepos = Read<AssetBundleMasterRepository>("assetbundle.json");
         }
 
         public static T Read<T>(string file)
