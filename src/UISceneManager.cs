@@ -66,6 +66,12 @@ public class UISceneManager : MonoBehaviour
 			onCreated(go);
 		}
 		UISceneNode below = Top;
+		// A strong dialog gives way to the screen that opens over it.
+		if (below != null && (below.Attributes & UISceneAttributes.StrongDialog) != 0)
+		{
+			Unspawn(below);
+			below = Top;
+		}
 		Screens.Add(node);
 		if (below != null && !node.IsLayered)
 		{

@@ -47,11 +47,14 @@ public class UISceneNode : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Does what the header's close button does.
+	/// Does what the header's close button does; a strong dialog stays until its own buttons close it.
 	/// </summary>
 	public virtual void OnBackKey()
 	{
-		Close();
+		if ((Attributes & UISceneAttributes.StrongDialog) == 0)
+		{
+			Close();
+		}
 	}
 
 	internal void Close()

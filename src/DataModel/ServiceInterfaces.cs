@@ -1,5 +1,7 @@
 namespace DataModel
 {
+    using System;
+
     public interface ILogService
     {
     }
@@ -182,6 +184,7 @@ namespace DataModel
 
     public interface IRefundService
     {
+        void RequestRefundInfo(Action<IRefundInfo> onComplete);
     }
 
     public interface IUIDicMapping

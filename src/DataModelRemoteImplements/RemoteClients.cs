@@ -103,8 +103,4 @@ namespace DataModelRemoteImplements
     public class ChatServiceRemote
     {
     }
-
-    public class RefundServiceRemote
-    {
-    }
 }

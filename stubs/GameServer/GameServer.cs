@@ -30,6 +30,9 @@ public static partial class GameServer
 		JsonObject response;
 		switch (api)
 		{
+		case "refund":
+			response = Refund();
+			break;
 		default:
 			response = Error("UNKNOWN_API");
 			break;

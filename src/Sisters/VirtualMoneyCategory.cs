@@ -1,0 +1,8 @@
+namespace Sisters
+{
+    public enum VirtualMoneyCategory
+    {
+        money,
+        goblet
+    }
+}
