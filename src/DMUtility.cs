@@ -1,3 +1,5 @@
+using DataModel;
+
 using DataModelImplements;
 
 public static class DMUtility
@@ -46,5 +48,13 @@ public static class DMUtility
 	public static string AssetBundlePathOf(string assetBundleName, string assetName)
 	{
 		return assetBundleName + Daughters.Constants.separatorAssetBundle + assetName;
+	}
+
+	/// <summary>
+	/// The name of the civilization's background picture in the ui-background bundle.
+	/// </summary>
+	public static string CivilizationToBackgroundName(ICivilization civilization)
+	{
+		return "bg-window-" + civilization.CivilizationMaster.Code;
 	}
 }

@@ -3,6 +3,7 @@ namespace DataModel
     using DataModel.TroopsClasses;
     using DataModelImplements;
     using System.Collections.Generic;
+    using System.Linq;
 
     public class Interior
     {
@@ -75,6 +76,7 @@ namespace DataModel
 
         public int civilization_m_id { get; }
         public int CivilizationID { get { return this.civilization_m_id; } }
+        public ICivilizationMaster CivilizationMaster { get { return G.civilizationMRepos.First(master => master.civilization_m_id == this.civilization_m_id); } }
     }
 
     public class PersonBuilding : IBuilding

@@ -34,7 +34,14 @@ namespace DataModel
         public int age { get; }
     }
 
-    public class CivilizationMaster
+    public interface ICivilizationMaster
+    {
+        string Code { get; }
+        string Name { get; }
+        string StartupDescription { get; }
+    }
+
+    public class CivilizationMaster : ICivilizationMaster
     {
         public CivilizationMaster(int civilization_m_id)
         {
@@ -42,6 +49,9 @@ namespace DataModel
         }
 
         public int civilization_m_id { get; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string StartupDescription { get; set; }
     }
 
     /// <summary>

@@ -26,6 +26,7 @@ namespace DataModel
     public interface ICivilization
     {
         int CivilizationID { get; }
+        ICivilizationMaster CivilizationMaster { get; }
     }
 
     public interface ITierInformation
@@ -245,6 +246,7 @@ namespace DataModel
 
     public interface IRefundService
     {
+        void RequestRefundInfo(Action<IRefundInfo> onComplete);
     }
 
     public interface IUIDicMapping
@@ -255,10 +257,12 @@ namespace DataModel
     public interface IConstantMasterRepository
     {
         int NAME_MIN_LENGTH { get; }
+        float CIVILIZATION_DISPLAY_TIME { get; }
     }
 
     public interface IAssetBundleRepository
     {
+        long GetSize(string assetBundleName);
     }
 
     public interface IParameterMasterRepository

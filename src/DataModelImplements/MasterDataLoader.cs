@@ -25,6 +25,7 @@ namespace DataModelImplements
             G.motionEventMRepos = new MotionEventMasterRepository();
             G.campaignMRepos = Read<CampaignCategory[]>("campaign.json");
             G.tierMRepos = Read<List<TierMaster>>("tier.json");
+            G.assetbundleMRepos = Read<AssetBundleMasterRepository>("assetbundle.json");
         }
 
         public static T Read<T>(string file)

@@ -95,8 +95,4 @@ namespace DataModelRemoteImplements
     public class ChatServiceRemote
     {
     }
-
-    public class RefundServiceRemote
-    {
-    }
 }

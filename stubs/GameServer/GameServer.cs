@@ -36,6 +36,9 @@ public static partial class GameServer
 		case "dominance":
 			response = DominanceData();
 			break;
+		case "refund":
+			response = Refund();
+			break;
 		default:
 			response = Error("UNKNOWN_API");
 			break;
