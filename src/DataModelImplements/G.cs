@@ -64,6 +64,8 @@ namespace DataModelImplements
         public static IBuildingMasterRepository buildingMRepos;
         public static IList<CivilizationMaster> civilizationMRepos;
         public static IList<string> ngWordMRepos;
+        public static CampaignCategory[] campaignMRepos;
+        public static List<TierMaster> tierMRepos;
 
         public static IClock Clock { get; set; } = new SystemClock();
 
