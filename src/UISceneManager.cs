@@ -23,6 +23,8 @@ public class UISceneManager : MonoBehaviour
 
 	public UISceneNode Root { get; set; }
 
+	public ResourcesUI ResourcesUI { get; private set; }
+
 	public bool IsIndicatorShown { get; private set; }
 
 	public UISceneNode Top
@@ -154,6 +156,7 @@ public class UISceneManager : MonoBehaviour
 	private void Awake()
 	{
 		Instance = this;
+		ResourcesUI = ResourceManager.Spawn("Prefabs/Common/ResourcesUI", transform, CategoryEnum.Default).GetComponent<ResourcesUI>();
 	}
 
 	private void Update()

@@ -1,5 +1,7 @@
 namespace DataModel
 {
+    using System.Collections.Generic;
+
     public class TutorialModel
     {
         public enum ProgressEnum
@@ -10,5 +12,10 @@ namespace DataModel
         }
 
         public TutorialModel.ProgressEnum Progress { get; set; }
+
+        /// <summary>
+        /// The one-page tutorials that the player has seen, by image.
+        /// </summary>
+        public HashSet<string> ShownEasyTutorials { get; } = new HashSet<string>();
     }
 }
