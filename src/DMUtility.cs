@@ -47,4 +47,12 @@ public static class DMUtility
 	{
 		return assetBundleName + Daughters.Constants.separatorAssetBundle + assetName;
 	}
+
+	/// <summary>
+	/// The bundle of the atlas that holds a campaign map sprite, named after it.
+	/// </summary>
+	public static string CampaignMapSpriteToAssetBundle(string assetPath)
+	{
+		return AssetBundlePathOf(assetPath + ".unity3d", assetPath);
+	}
 }
