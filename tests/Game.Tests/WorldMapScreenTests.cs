@@ -96,6 +96,8 @@ public class WorldMapScreenTests
         Assert.Equal(new Vector3(-260, -140), this.Map.transform.localPosition);
         Assert.Equal(new[] { "The Frontier", "The First Village", "The River Ford", "", "Aldric", "Brenna", "Cedric" }, this.Pins.GetComponentsInChildren<UILabel>().Select(pin => pin.text));
         Assert.Equal(new[] { "The River Ford", "The First Village" }, this.Part<WorldMapListCtrl>("list").GetComponentsInChildren<UILabel>(true).Select(cell => cell.text));
+        this.screen.OnDanRankClick();
+        Assert.IsType<WorldMapTierDialog>(Top);
 
         this.Open("{'rivals': []}");
         Assert.False(this.screen.ReflushButton.activeSelf || this.Part<UIRect>("tierButton").gameObject.activeSelf);
@@ -107,10 +109,18 @@ public class WorldMapScreenTests
         TestGame.Run(1.5f);
         Assert.Same(this.Pin("Tutor"), this.Pins.CurrentPin);
         Assert.Equal(new Vector3(100, 120), this.Map.transform.localPosition);
+        TestGame.Run(1f);
+        UISceneManager.Instance.CloseButton();
+        this.Reopen();
+        Assert.Same(this.Pin("Tutor"), this.Pins.CurrentPin);
 
-        this.Open("{}", "{'event_status': 'OPEN'}");
+        this.Open("{}", "{'event_status': 'OPEN', 'start_effect': true}");
         Assert.False(this.screen.ReflushButton.activeSelf);
         Assert.Equal(new[] { "Now on", "Rank 0 (0 pt)" }, this.Part<Transform>("dominanceRoot").GetComponentsInChildren<UILabel>().Select(label => label.text));
+        ((DominanceEffectUI)Top).OnClick();
+        TestGame.Run(1f);
+        Assert.Equal(new[] { "OpeningTop", "Joga", "WorldMapScreen", "EasyTutorialUI", "EasyTutorialUI" }, Screens());
+        Assert.Equal("ui-tutorial-event001.unity3d|ui-tutorial-event001", UISceneManager.Instance.Screens[3].GetComponentInChildren<UITexture>().mainTexture.name);
     }
 
     [Fact]
@@ -130,5 +140,128 @@ public class WorldMapScreenTests
         chronicle = this.Part<UIRect>("chronicleButton");
         Assert.Equal((-20, -108), (chronicle.topAnchor.absolute, chronicle.bottomAnchor.absolute));
         Assert.DoesNotContain(true, new[] { "chronicleButton", "dominanceRoot", "expEventBanner", "resourceNotConsumeEventBanner" }.Select(name => this.Part<Transform>(name).gameObject.activeSelf));
+    }
+
+    [Fact]
+    public void NewlyOpenedCategoryPlaysItsSequenceThenTheClearEffectAndIsMarkedShown()
+    {
+        this.Open();
+        ((EasyTutorialUI)Top).OnClick();
+        UISceneManager.Instance.CloseButton();
+        GameServer.State["worldMap"]["cleared_levels"] = new JsonArray(101, 201);
+        this.Reopen();
+        UISceneManager.Instance.BackKey();
+        Assert.Equal("WorldMapScreen", Top.Name);
+        Assert.True(this.Pin("The First Village").activeSelf && !this.Pin("The Hill Fort").activeSelf);
+        TestGame.Run(5.8f);
+        Assert.False(this.Pin("The First Village").activeSelf || UISceneManager.Instance.IsIndicatorShown);
+        Assert.Equal((this.Pin("The Highlands"), new Vector3(-420, -260)), (this.Pins.CurrentPin, this.Map.transform.localPosition));
+        Assert.True(this.Pin("The Hill Fort").activeSelf);
+        TestGame.Run(0.6f);
+        Assert.Equal("The Frontier cleared!", Top.GetComponentInChildren<UILabel>().text);
+        Assert.Contains("Play_UI_MAP_NEWMAP_OPEN", SoundEngine.Posted);
+        TestGame.Run(4.5f);
+        Assert.Equal("ScreenClickPanel", Top.Name);
+        TestGame.Run(1f);
+        Assert.Equal("WorldMapScreen", Top.Name);
+        Assert.False(Model.Instance.D.CampaignService.IsShowOpenEffectCampaignCategory());
+    }
+
+    [Fact]
+    public void AllClearedOverlayShowsOnce()
+    {
+        this.Open("{'cleared_levels': [101, 201, 301]}");
+        ((WorldMapEffectUI)Top).OnScreenTapped();
+        TestGame.Run(1f);
+        ((EasyTutorialUI)Top).OnClick();
+        TestGame.Run(1f);
+        UISceneManager.Instance.CloseButton();
+        this.Reopen();
+        Assert.Equal(new[] { "OpeningTop", "WorldMapScreen" }, Screens());
+    }
+
+    [Fact]
+    public void RefreshChangesTheRivalsAtTheCostOrShowsTheServerError()
+    {
+        this.Open();
+        this.screen.OnReflushClick();
+        ((WorldMapRevivalChangeComfirm)Top).OkButtonClick();
+        Assert.Equal(new[] { "Dagny", "Aldric", "Brenna" }, this.Pins.GetComponentsInChildren<UILabel>().Skip(4).Select(pin => pin.text));
+        Assert.Equal("9500", UISceneManager.Instance.ResourcesUI.GetComponentsInChildren<UILabel>()[0].text);
+        Assert.False(UISceneManager.Instance.IsIndicatorShown);
+
+        GameServer.State["worldMap"]["rivals"] = new JsonArray();
+        this.screen.OnReflushClick();
+        ((WorldMapRevivalChangeComfirm)Top).OkButtonClick();
+        Assert.Equal("No rival was found. Try again later.", Dialog());
+        ((UICommonDialog)Top).OnButtonClick(0);
+        ((EasyTutorialUI)Top).OnClick();
+        UISceneManager.Instance.CloseButton();
+        Assert.Equal(new[] { "OpeningTop" }, Screens());
+    }
+
+    [Theory]
+    [InlineData("{'rivals': [{'name': 'Tutor', 'is_tutorial': true}]}", "Finish the battle tutorial first.")]
+    [InlineData("{}", "Clear campaign scenario 2 \"The River Ford\" to unlock the chronicle.")]
+    [InlineData("{'cleared_levels': [101, 201], 'chronicle': {'start_time': 4102444800, 'end_time': 4102444900, 'close_time': 4102444900, 'unlock_scenario_id': 2}}", "The chronicle is not running now.")]
+    [InlineData("{'cleared_levels': [101, 201]}", null)]
+    public void ChronicleButtonOpensTheListOrTellsWhyNot(string worldMap, string message)
+    {
+        this.Open(worldMap);
+        this.Part<ChronicleButtonCtrl>("chronicleButton").OnClick();
+        Assert.Equal(message, message == null ? null : Dialog());
+        Assert.Equal(message == null, Top is ChronicleScenarioListScreen && ((ChronicleScenarioListScreen)Top).Chronicle == Model.Instance.D.ChronicleService.Chronicle);
+    }
+
+    [Theory]
+    [InlineData("ANNOUNCE", "The dominance event has not started yet.")]
+    [InlineData("SUMMARY", "The results of the dominance event are being counted.")]
+    [InlineData("CLOSED", "The dominance event has ended. Returning home.")]
+    [InlineData("OPEN", null)]
+    [InlineData("RESULT", null)]
+    public void DominancePanelOpensItsInformationOrTellsWhyNot(string status, string message)
+    {
+        this.Open("{}", "{'event_status': '" + status + "', 'point': 40}");
+        this.Part<Transform>("dominanceRoot").GetComponentInChildren<WorldMapDominance>().OnClick();
+        if (message != null)
+        {
+            Assert.Equal(message, Dialog());
+            ((UICommonDialog)Top).OnButtonClick(0);
+            Assert.Equal(status == "CLOSED", Game.Instance.Scene == SceneName.Home);
+            return;
+        }
+        Assert.Equal(40, ((DominanceInformationScreen)Top).DominanceData.Point);
+        this.screen.OnReflushClick();
+        ((WorldMapRevivalChangeComfirm)Top).OkButtonClick();
+        Assert.Equal(status == "OPEN", Top is UICommonDialog && Dialog() == "The dominance event has started. Returning home.");
+    }
+
+    [Fact]
+    public void BackClosesTheListThenThePinThenTheScreenAndCloseAfterABattleGoesHome()
+    {
+        this.Open();
+        ((EasyTutorialUI)Top).OnClick();
+        this.Part<WorldMapListCtrl>("list").OnListButtonClick();
+        TestGame.Run(0.3f);
+        Assert.Equal(0f, this.screen.ReflushButton.GetComponent<UIRect>().alpha);
+        UISceneManager.Instance.BackKey();
+        TestGame.Run(0.3f);
+        Assert.Equal(1f, this.screen.ReflushButton.GetComponent<UIRect>().alpha);
+        this.Pins.OnPinClick(this.Pin("The River Ford"));
+        TestGame.Run(1f);
+        Assert.Equal((0f, "1-2"), (this.Part<UIRect>("chronicleButton").alpha, Top.Name));
+        UISceneManager.Instance.BackKey();
+        TestGame.Run(1f);
+        UISceneManager.Instance.BackKey();
+        TestGame.Run(0.3f);
+        Assert.Equal((null, 1f), (this.Pins.CurrentPin, this.Part<UIRect>("chronicleButton").alpha));
+        UISceneManager.Instance.BackKey();
+        Assert.Equal(new[] { "OpeningTop" }, Screens());
+
+        this.Open(mode: WorldMapScreen.Mode.BattleScene);
+        Assert.Equal(1, SoundEngine.BankUnloads);
+        ((EasyTutorialUI)Top).OnClick();
+        UISceneManager.Instance.CloseButton();
+        Assert.Equal((SceneName.Home, 0), (Game.Instance.Scene, UISceneManager.Instance.Screens.Count));
     }
 }
