@@ -90,6 +90,7 @@ public class WorldMapScreenTests
         this.Open();
         Assert.Equal(new[] { "OpeningTop", "Joga", "WorldMapScreen", "EasyTutorialUI" }, Screens());
         Assert.False(UISceneManager.Instance.IsIndicatorShown);
+        Assert.True(new[] { "worldmap-ground002.unity3d|worldmap-ground002", "worldmap-fog002.unity3d|worldmap-fog002", "building-civ1-age1.unity3d|BuildingAtlas-civ1-age1-1", "ui-tutorial-worldmap.unity3d|ui-tutorial-worldmap" }.All(path => ResourceManager.ReserveIfContains(path)));
         Assert.Equal("Play_BGM_WORLDMAP", SoundEngine.Posted.Last(name => name.StartsWith("Play_BGM")));
         Assert.True(this.screen.ReflushButton.activeSelf && this.Part<UIRect>("tierButton").gameObject.activeSelf);
         Assert.Equal((1f, "Bronze"), (this.screen.ReflushButton.GetComponent<UIRect>().alpha, this.Part<UILabel>("tierLabel").text));
@@ -129,6 +130,7 @@ public class WorldMapScreenTests
         this.Open();
         UIRect chronicle = this.Part<UIRect>("chronicleButton");
         Assert.True(chronicle.gameObject.activeSelf && this.Part<Transform>("chronicleButton/lockIcon").gameObject.activeSelf);
+        Assert.Equal("ui-event.unity3d|btn-chronicle-001", this.Part<UITexture>("chronicleButton/buttonTexture").mainTexture.name);
         Assert.Equal((-120, -208, 30, 352), (chronicle.topAnchor.absolute, chronicle.bottomAnchor.absolute, chronicle.leftAnchor.absolute, chronicle.rightAnchor.absolute));
         Assert.Equal("Coming soon", this.Part<Transform>("dominanceRoot").GetComponentInChildren<WorldMapDominance>().GetComponentInChildren<UILabel>().text);
         Assert.Equal("1d 02:03:04 left", this.Part<UILabel>("expEventBanner/timeLabel").text);
