@@ -1,3 +1,5 @@
+using Daughters;
+
 public static class Utility
 {
 	private static readonly string[] Suffixes = { "B", "KB", "MB", "GB", "TB" };
@@ -15,5 +17,13 @@ public static class Utility
 			value /= 1024;
 		}
 		return value.ToString("0.#") + " " + Suffixes[suffix];
+	}
+
+	/// <summary>
+	/// Leaves the screens of the current scene for the home scene.
+	/// </summary>
+	public static void MoveTopHome()
+	{
+		Game.Instance.ChangeScene(SceneName.Home, true);
 	}
 }
