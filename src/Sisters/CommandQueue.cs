@@ -1,7 +1,7 @@
 namespace Sisters
 {
     /// <summary>
-    /// Queues the commands sent to the server; their numbering continues after lastCommandId.
+    /// Keeps the id of the last command sent to the server; new commands are numbered after it.
     /// </summary>
     public class CommandQueue
     {

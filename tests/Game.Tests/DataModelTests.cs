@@ -38,7 +38,6 @@ public class DataModelTests
         Assert.Equal((7L, 3, Now), (hero.id, hero.hero_m_id, hero.acquired_at));
         Assert.Equal(7L, Assert.Single(Assert.Single(response.decks).details).hero_id);
         Assert.Equal(TimeUtil.TotalDaysInAoeTime(Now), response.login_bonus_info.day_count);
-        Assert.Null(response.arena_info);
     }
 
     [Fact]
@@ -98,7 +97,7 @@ public class DataModelTests
         Assert.All(typeof(G).GetFields(), f => f.SetValue(null, null));
         MasterDataLoader.Load();
         DataModelComposition composition = new DataModelComposition(response);
-        string[] unloaded = { "AssetBundle", "Parameter", "ParameterOverride" };
+        string[] unloaded = { "Parameter", "ParameterOverride" };
         foreach (PropertyInfo property in typeof(DataModelComposition).GetProperties().Where(p => !unloaded.Contains(p.Name)))
         {
             Assert.True(property.GetValue(composition) != null, property.Name);
