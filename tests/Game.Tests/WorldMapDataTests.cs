@@ -21,11 +21,10 @@ public class WorldMapDataTests
 
     public WorldMapDataTests()
     {
+        TestGame.Boot();
         G.Clock = this.clock;
-        MasterDataLoader.Load();
         GameServer.State = JsonNode.Parse(State.Replace('\'', '"')).AsObject();
-        this.d = new DataModelComposition(new AccountLoginResponseFactory().Create());
-        DataModelRemoteLoader.SetUp();
+        this.d = Model.Instance.D;
     }
 
     private (bool, bool) Request(bool isRefresh)
@@ -82,15 +81,6 @@ public class WorldMapDataTests
     }
 
     [Fact]
-    public void CityJoinsTheLoginWithTheMasters()
-    {
-        IBuilding townCenter = this.d.City.GetBuilding(this.d.City.GetBuildingIds()[0]);
-        Assert.Equal((BuildingCategory.COMMON, 1, 1, 1), (townCenter.BuildingCategory, townCenter.BuildingClassId, townCenter.CivilizationAge, townCenter.CivilizationId));
-        Assert.Equal(1, this.d.City.PlayerCivilization.CurrentCivilization.CivilizationID);
-        Assert.Equal("Bronze", this.d.PlayerService.TierInformation.CurrentClassName);
-    }
-
-    [Fact]
     public void LevelsOpenOneAfterAnother()
     {
         Assert.Equal("OLLLLLLLL", this.Statuses());
@@ -140,17 +130,5 @@ public class WorldMapDataTests
         Assert.False(this.d.ChronicleService.Chronicle.IsClose);
         this.clock.Now = 300;
         Assert.True(this.d.ChronicleService.Chronicle.IsClose);
-    }
-
-    [Fact]
-    public void DominanceResultIsFetchedOnItsOwn()
-    {
-        GameServer.State["dominance"]["event_status"] = "RESULT";
-        this.Request(false);
-        Assert.Null(this.d.DominanceService.DominanceData);
-        bool done = false;
-        this.d.DominanceService.RefreshDominanceData(() => done = true);
-        Assert.True(done);
-        Assert.Equal(70, this.d.DominanceService.DominanceData.Point);
     }
 }

@@ -90,7 +90,7 @@ public class WorldMapDialogTests
         WorldMapScenarioDetailScreen.Show(scenario);
         Assert.True(UISceneManager.Instance.IsIndicatorShown);
         TestGame.Run(0.5f);
-        Assert.True(ResourceManager.ReserveIfContains("building-civ0.unity3d|BuildingAtlas-civ0") && ResourceManager.ReserveIfContains("Prefabs/Atlas/ui-CommanderThumbnailAtlas"));
+        Assert.True(new[] { "building-civ0.unity3d|BuildingAtlas-civ0", "building-civ1.unity3d|BuildingAtlas-civ1", "Prefabs/Atlas/ui-CommanderThumbnailAtlas" }.All(path => ResourceManager.ReserveIfContains(path)));
         WorldMapScenarioDetailScreen screen = Assert.IsType<WorldMapScenarioDetailScreen>(UISceneManager.Instance.Top);
         Assert.Equal(("1-1", "Drive the raiders out."), (screen.Name, Text(screen, "DescLabel")));
         // Each difficulty's cleared and locked marks, its button's state and its random-reward label.
@@ -109,6 +109,7 @@ public class WorldMapDialogTests
         BattlePreparationScreen preparation = Assert.IsType<BattlePreparationScreen>(UISceneManager.Instance.Top);
         Assert.Equal((scenario.Normal, "map-001", "The First Village", false), (preparation.Level, preparation.Map, Text(preparation, "subjectLabel"), preparation.IsEventMode));
     }
+
     [Fact]
     public void OverlayShowsTheTitleEffectAndATapOrBackRunsTheCallbackOnce()
     {
