@@ -39,17 +39,15 @@ public class SimpleBuyingDialog : UISceneNode
 		}
 	}
 
-	public bool IsShortage { get; private set; }
-
 	public static void ShowResource(ResourceSet resource, Action onClosed, string title, string message, bool isShortage)
 	{
 		UISceneManager.Instance.AddScreen("Prefabs/Common/SimpleBuyingDialog", new TransitionDialog(), CategoryEnum.Default, delegate(GameObject go)
 		{
-			go.GetComponent<SimpleBuyingDialog>().Setup(resource, onClosed, title, message, isShortage);
+			go.GetComponent<SimpleBuyingDialog>().Setup(resource, onClosed, title, message);
 		});
 	}
 
-	public void Setup(ResourceSet resource, Action onClosed, string title, string message, bool isShortage)
+	public void Setup(ResourceSet resource, Action onClosed, string title, string message)
 	{
 		foodLabel.text = resource.Food.ToString();
 		woodLabel.text = resource.Wood.ToString();
@@ -58,7 +56,6 @@ public class SimpleBuyingDialog : UISceneNode
 		titleLabel.text = title;
 		messageLabel.text = message;
 		this.onClosed = onClosed;
-		IsShortage = isShortage;
 	}
 
 	public void OnCloseButtonClick()

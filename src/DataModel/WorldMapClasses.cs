@@ -69,9 +69,7 @@ namespace DataModel
 
     public class Rival
     {
-        public long PersonId { get; set; }
         public string Name { get; set; }
-        public int Level { get; set; }
         public bool IsTutorial { get; set; }
     }
 

@@ -15,7 +15,7 @@ namespace DataModelRemoteImplements
         public static void Request<T>(string api, object body, Action<T> onSuccess, Action onError)
         {
             string answer = GameServer.Request(api, JsonSerializer.Serialize(body, Options));
-            if (JsonDocument.Parse(answer).RootElement.TryGetProperty("error", out JsonElement error))
+            if (JsonDocument.Parse(answer).RootElement.TryGetProperty("error", out _))
             {
                 onError();
                 return;
