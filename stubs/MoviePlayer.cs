@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class MoviePlayer : MonoBehaviour
 {
-	/// <summary>Stand-in only: the placeholder movie's length in seconds.</summary>
-	public float length = 3f;
-
 	private float remaining;
 
 	public bool isPlaying
@@ -14,9 +11,10 @@ public class MoviePlayer : MonoBehaviour
 		get { return this.remaining > 0f; }
 	}
 
+	/// <summary>Plays the placeholder movie, 3 seconds long.</summary>
 	public void Play()
 	{
-		this.remaining = this.length;
+		this.remaining = 3f;
 	}
 
 	private void Update()

@@ -43,13 +43,20 @@ namespace DataModel
         public int Amount { get; set; }
     }
 
+    /// <summary>
+    /// The game server's refund answer, which gives the free and the purchased balances as "free" and
+    /// "purchased".
+    /// </summary>
     public class RefundInfo : IRefundInfo
     {
-        public IPerson Person { get; set; }
-        public IList<IRefundVirtualMoney> FreeVirtualMoney { get; set; }
-        public IList<IRefundVirtualMoney> PurchasedVirtualMoney { get; set; }
+        public RefundPerson Person { get; set; }
+        public RefundVirtualMoney[] Free { get; set; }
+        public RefundVirtualMoney[] Purchased { get; set; }
         public string AppName { get; set; }
         public string Token { get; set; }
         public string EntryUrl { get; set; }
+        IPerson IRefundInfo.Person { get { return this.Person; } }
+        IList<IRefundVirtualMoney> IRefundInfo.FreeVirtualMoney { get { return this.Free; } }
+        IList<IRefundVirtualMoney> IRefundInfo.PurchasedVirtualMoney { get { return this.Purchased; } }
     }
 }

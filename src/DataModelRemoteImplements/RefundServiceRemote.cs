@@ -1,7 +1,7 @@
 namespace DataModelRemoteImplements
 {
+    using DataModel;
     using System;
-    using System.Text.Json;
 
     /// <summary>
     /// The game server's refund API.
@@ -11,9 +11,9 @@ namespace DataModelRemoteImplements
         /// <summary>
         /// Requests the refund: the player, the balances and the refund page; onSuccess gets the answer.
         /// </summary>
-        public void Refund(Action<JsonElement> onSuccess)
+        public void Refund(Action<RefundInfo> onSuccess)
         {
-            onSuccess(JsonDocument.Parse(GameServer.Request("refund", null)).RootElement);
+            GameServerClient.Request("refund", new { }, onSuccess, null);
         }
     }
 }
