@@ -144,8 +144,10 @@ public class WorldMapScreenTests
         Assert.DoesNotContain(true, new[] { "chronicleButton", "dominanceRoot", "expEventBanner", "resourceNotConsumeEventBanner" }.Select(name => this.Part<Transform>(name).gameObject.activeSelf));
     }
 
-    [Fact]
-    public void NewlyOpenedCategoryPlaysItsSequenceThenTheClearEffectAndIsMarkedShown()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void NewlyOpenedCategoryPlaysItsSequenceThenTheClearEffectUntilATapOrItsTimeAndIsMarkedShown(bool tap)
     {
         this.Open();
         ((EasyTutorialUI)Top).OnClick();
@@ -154,16 +156,23 @@ public class WorldMapScreenTests
         this.Reopen();
         UISceneManager.Instance.BackKey();
         Assert.Equal("WorldMapScreen", Top.Name);
-        Assert.True(this.Pin("The First Village").activeSelf && !this.Pin("The Hill Fort").activeSelf);
+        Assert.True(this.Pin("The First Village").activeSelf && !this.Pin("The Hill Fort").activeSelf && this.Map.GetComponentInChildren<UITexture>().alpha == 1f);
         TestGame.Run(5.8f);
         Assert.False(this.Pin("The First Village").activeSelf || UISceneManager.Instance.IsIndicatorShown);
-        Assert.Equal((this.Pin("The Highlands"), new Vector3(-420, -260)), (this.Pins.CurrentPin, this.Map.transform.localPosition));
+        Assert.Equal((this.Pin("The Highlands"), new Vector3(-420, -260), 0f), (this.Pins.CurrentPin, this.Map.transform.localPosition, this.Map.GetComponentInChildren<UITexture>().alpha));
         Assert.True(this.Pin("The Hill Fort").activeSelf);
         TestGame.Run(0.6f);
         Assert.Equal("The Frontier cleared!", Top.GetComponentInChildren<UILabel>().text);
         Assert.Contains("Play_UI_MAP_NEWMAP_OPEN", SoundEngine.Posted);
-        TestGame.Run(4.5f);
-        Assert.Equal("ScreenClickPanel", Top.Name);
+        if (tap)
+        {
+            ((ScreenClickPanel)Top).OnClick();
+        }
+        else
+        {
+            TestGame.Run(4.5f);
+            Assert.Equal("ScreenClickPanel", Top.Name);
+        }
         TestGame.Run(1f);
         Assert.Equal("WorldMapScreen", Top.Name);
         Assert.False(Model.Instance.D.CampaignService.IsShowOpenEffectCampaignCategory());
@@ -243,9 +252,15 @@ public class WorldMapScreenTests
     {
         this.Open();
         ((EasyTutorialUI)Top).OnClick();
-        this.Part<WorldMapListCtrl>("list").OnListButtonClick();
+        WorldMapListCtrl list = this.Part<WorldMapListCtrl>("list");
+        list.OnListButtonClick();
         TestGame.Run(0.3f);
         Assert.Equal(0f, this.screen.ReflushButton.GetComponent<UIRect>().alpha);
+        list.OnCellClick(list.GetComponentInChildren<UILabel>().gameObject);
+        TestGame.Run(1f);
+        Assert.Equal("1-2", Top.Name);
+        UISceneManager.Instance.BackKey();
+        TestGame.Run(1f);
         UISceneManager.Instance.BackKey();
         TestGame.Run(0.3f);
         Assert.Equal(1f, this.screen.ReflushButton.GetComponent<UIRect>().alpha);
