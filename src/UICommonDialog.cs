@@ -2,8 +2,6 @@ using System;
 
 using Daughters;
 
-using DataModelImplements;
-
 using UnityEngine;
 
 /// <summary>
@@ -54,7 +52,7 @@ public class UICommonDialog : UISceneNode
 	/// </summary>
 	public static void Show(string message, ButtonType type, Action<int> onClose, bool flag4 = false)
 	{
-		Show(message, ButtonStyle.Positive, G.uiDicMapping.Get("COMMON_DIALOG_BUTTON_" + type.ToString().ToUpperInvariant()), onClose);
+		Show(message, ButtonStyle.Positive, DMUtility.GetDicMappedString("COMMON_DIALOG_BUTTON_" + type.ToString().ToUpperInvariant()), onClose);
 	}
 
 	public void OnButtonClick(int index)
@@ -66,10 +64,5 @@ public class UICommonDialog : UISceneNode
 		{
 			callback(index);
 		}
-	}
-
-	public override void OnBackKey()
-	{
-		OnButtonClick(0);
 	}
 }

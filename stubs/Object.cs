@@ -58,10 +58,6 @@ namespace UnityEngine
 			}
 			else if (obj is Component c && !c.destroyed)
 			{
-				if (c.awoken)
-				{
-					Player.Send(c, "OnDestroy");
-				}
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}

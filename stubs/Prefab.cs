@@ -113,20 +113,12 @@ namespace UnityEngine
 			{
 				return map.TryGetValue(o, out Object mapped) ? mapped : o;
 			}
-			if (value is IList list && ElementType(value.GetType()) is Type element)
+			if (value is IList list && ElementType(value.GetType()) != null)
 			{
-				IList copy = value is Array ? Array.CreateInstance(element, list.Count) : (IList)Activator.CreateInstance(value.GetType());
-				for (int i = 0; i < list.Count; i++)
+				IList copy = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list)
 				{
-					object item = Remap(list[i], map);
-					if (copy is Array)
-					{
-						copy[i] = item;
-					}
-					else
-					{
-						copy.Add(item);
-					}
+					copy.Add(Remap(item, map));
 				}
 				return copy;
 			}
@@ -145,18 +137,10 @@ namespace UnityEngine
 					if (element != null && typeof(Object).IsAssignableFrom(element) && (value == null || ((IList)value).Count == 0))
 					{
 						listCounts.TryGetValue(field.Name, out int count);
-						IList list = field.FieldType.IsArray ? Array.CreateInstance(element, count) : (IList)Activator.CreateInstance(field.FieldType);
+						IList list = (IList)Activator.CreateInstance(field.FieldType);
 						for (int i = 0; i < count; i++)
 						{
-							Object item = Part(Child(go, field.Name), element, listCounts);
-							if (list is Array)
-							{
-								list[i] = item;
-							}
-							else
-							{
-								list.Add(item);
-							}
+							list.Add(Part(Child(go, field.Name), element, listCounts));
 						}
 						field.SetValue(component, list);
 					}
@@ -186,7 +170,7 @@ namespace UnityEngine
 
 		private static Type ElementType(Type type)
 		{
-			return type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
 		}
 
 		private static GameObject Child(GameObject parent, string name)

@@ -21,8 +21,7 @@ namespace Daughters
 		public SceneName Scene { get; private set; }
 
 		/// <summary>
-		/// Removes the current scene's screens and ctrl, then enters scene; the flag (true at the one
-		/// call) means nothing here.
+		/// Removes the current scene's screens and ctrl, then enters scene; the flag means nothing here.
 		/// </summary>
 		public void ChangeScene(SceneName scene, bool flag2)
 		{

@@ -10,12 +10,9 @@ public class GoTween : AbstractGoTween
 
 	public GoTween(object target, float duration, GoTweenConfig config)
 	{
-		this.target = target;
 		this.duration = duration;
 		this.config = config;
 	}
-
-	public object target { get; private set; }
 
 	internal override void goTo(float time)
 	{
