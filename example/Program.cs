@@ -13,7 +13,6 @@ public static class Program
 {
 	public static void Main()
 	{
-		Player.Reset();
 		new GameObject("Game").AddComponent<Game>();
 		for (int frame = 0; frame < 30; frame++)
 		{

@@ -12,16 +12,14 @@ public static class TestGame
     /// </summary>
     public static Game Boot(TutorialModel.ProgressEnum? progress = null)
     {
-        Player.Reset();
-        ResourceManager.Clear();
         GameServer.Reset();
-        Game game = new GameObject("Game").AddComponent<Game>();
+        RebootController.Execute(true);
         if (progress != null)
         {
             Model.Instance.TutorialModel.Progress = progress.Value;
         }
         Run(1f);
-        return game;
+        return Game.Instance;
     }
 
     /// <summary>
