@@ -84,8 +84,8 @@ public class UISceneManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Removes the top screen at once; with withTransition the screen below becomes active when the
-	/// removed screen's transition has played out, otherwise in the next frame.
+	/// Removes the top screen at once; with withTransition the screen below becomes active again when
+	/// the removed screen's transition has played out, otherwise in the next frame.
 	/// </summary>
 	public void RemoveScreen(bool withTransition)
 	{
@@ -193,14 +193,15 @@ public class UISceneManager : MonoBehaviour
 		ResourceManager.Unspawn(node.gameObject);
 	}
 
+	/// <summary>
+	/// The new top screen, when a screen had covered it, is shown again and becomes active after
+	/// delay; one that a dialog or overlay lay over stayed active.
+	/// </summary>
 	private void Reveal(float delay)
 	{
-		if (Top != null)
+		if (Top != null && Top.hidden)
 		{
-			if (Top.hidden)
-			{
-				Top.Show();
-			}
+			Top.Show();
 			activations[Top] = Time.time + delay;
 		}
 	}

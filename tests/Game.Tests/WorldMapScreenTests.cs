@@ -120,7 +120,7 @@ public class WorldMapScreenTests
         Assert.Equal(new[] { "Now on", "Rank 0 (0 pt)" }, this.Part<Transform>("dominanceRoot").GetComponentsInChildren<UILabel>().Select(label => label.text));
         ((DominanceEffectUI)Top).OnClick();
         TestGame.Run(1f);
-        Assert.Equal(new[] { "OpeningTop", "Joga", "WorldMapScreen", "EasyTutorialUI", "EasyTutorialUI" }, Screens());
+        Assert.Equal(new[] { "OpeningTop", "Joga", "WorldMapScreen", "EasyTutorialUI" }, Screens());
         Assert.Equal("ui-tutorial-event001.unity3d|ui-tutorial-event001", UISceneManager.Instance.Screens[3].GetComponentInChildren<UITexture>().mainTexture.name);
     }
 
@@ -184,11 +184,10 @@ public class WorldMapScreenTests
         this.Open("{'cleared_levels': [101, 201, 301]}");
         ((WorldMapEffectUI)Top).OnScreenTapped();
         TestGame.Run(1f);
-        ((EasyTutorialUI)Top).OnClick();
-        TestGame.Run(1f);
+        Assert.IsType<WorldMapScreen>(Top);
         UISceneManager.Instance.CloseButton();
         this.Reopen();
-        Assert.Equal(new[] { "OpeningTop", "WorldMapScreen" }, Screens());
+        Assert.Equal(new[] { "OpeningTop", "WorldMapScreen", "EasyTutorialUI" }, Screens());
     }
 
     [Fact]
