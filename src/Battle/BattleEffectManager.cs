@@ -41,7 +41,6 @@ namespace Battle
 		public BattleEffect PopHeroSkillEffect(SkillEffectType effectType, Transform parent, Vector3 position, bool isVisible, bool isAutoPlay, EffectLoader.SkillEffectNameType nameType, EffectLoader.SkillEffectNameSuffix suffix1, EffectLoader.SkillEffectNameSuffix suffix2, Action onEnd = null)
 		{
 			BattleEffect effect = ResourceManager.Spawn(EffectLoader.GetSkillEffectPath(effectType, nameType, suffix1, suffix2), parent, CategoryEnum.Default).GetComponent<BattleEffect>();
-			effect.Stop();
 			effect.onEnd = onEnd;
 			effect.CachedTransform.position = position;
 			foreach (Renderer renderer in effect.Renderers)

@@ -12,12 +12,9 @@ namespace BattleModel
 
 		public BattleBasicModel(int modelKey, int groupId)
 		{
-			this.ModelKey = modelKey;
 			this.GroupId = groupId;
 			models[modelKey] = this;
 		}
-
-		public int ModelKey { get; private set; }
 
 		public int GroupId { get; private set; }
 

@@ -16,6 +16,5 @@ namespace DataModel
         move_speed,
         attack_power,
         hp,
-        eyesight,
     }
 }

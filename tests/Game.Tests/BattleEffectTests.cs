@@ -160,15 +160,16 @@ public class BattleEffectTests
 	}
 
 	[Fact]
-	public void SkillEffectStartsAfterItsDelayWhileTheHeroHasTheSkill()
+	public void SkillEffectStartsAfterItsDelayOnlyWhileTheHeroHasTheSkill()
 	{
 		Hero hero = MakeHero(1, 1);
 		hero.HeroModel.HeroParam.Skills.Add(SkillStateChangeTarget.attack_power);
 		new SkillEffectBase(SkillEffectType.status_up, SkillStateChangeTarget.attack_power, hero).Play();
-		BattleEffect shown = Effects(hero).Single();
-		Assert.True(shown.IsPause);
+		new SkillEffectBase(SkillEffectType.status_up, SkillStateChangeTarget.defence, hero).Play();
+		BattleEffect[] shown = Effects(hero);
+		Assert.All(shown, effect => Assert.True(effect.IsPause));
 		Player.Step(0.5f);
-		Assert.False(shown.IsPause);
+		Assert.Equal(new[] { false, true }, shown.Select(effect => effect.IsPause));
 	}
 
 	[Fact]
@@ -183,6 +184,7 @@ public class BattleEffectTests
 		Skill cutin = manager.Cutins.Single();
 		Assert.Equal(62, cutin.GetComponentInChildren<UISprite>().depth);
 		Assert.Contains(cutin.GetComponentsInChildren<UILabel>(), label => label.enabled && label.text == "Charge");
+		Assert.Contains(cutin.GetComponentsInChildren<UITextureAdvance>(), texture => texture.enabled && texture.mainTexture.name == "Textures/CutIn/hero_1");
 		Assert.Contains("Play_SE_CUTIN_SKILL", SoundEngine.Posted);
 		cutin.Pause();
 		Player.Step(1f);
@@ -192,6 +194,8 @@ public class BattleEffectTests
 		Player.Step(1f);
 		Assert.Empty(manager.Cutins);
 		Assert.False(ResourceManager.IsContainsUsed(cutin.gameObject));
+		manager.AddSkillCutinHero(enemy, true, false, "detail");
+		Assert.Empty(manager.Cutins);
 		Player.Step(5f);
 		manager.AddSkillCutinHero(enemy, false, false, "detail");
 		Assert.Equal(62, manager.Cutins.Single().GetComponentInChildren<UISprite>().depth);
