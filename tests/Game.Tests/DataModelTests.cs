@@ -9,16 +9,11 @@ using Xunit;
 
 public class DataModelTests
 {
-    private class FixedClock : IClock
-    {
-        public long Now { get; set; }
-    }
-
     private const long Now = 1700000000L;
 
     public DataModelTests()
     {
-        G.Clock = new FixedClock { Now = Now };
+        G.Clock = new TestGame.FixedClock { Now = Now };
         MasterDataLoader.Load();
     }
 

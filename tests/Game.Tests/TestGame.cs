@@ -1,4 +1,5 @@
 using DataModel;
+using DataModelImplements;
 using Daughters;
 using UnityEngine;
 
@@ -7,12 +8,18 @@ using UnityEngine;
 /// </summary>
 public static class TestGame
 {
+    public class FixedClock : IClock
+    {
+        public long Now { get; set; }
+    }
+
     /// <summary>
     /// A clean start; progress, when given, replaces the login's tutorial progress before the opening starts.
     /// </summary>
     public static Game Boot(TutorialModel.ProgressEnum? progress = null)
     {
         GameServer.Reset();
+        G.Clock = new SystemClock();
         RebootController.Execute(true);
         if (progress != null)
         {

@@ -6,17 +6,12 @@ using Xunit;
 
 public class WorldMapDataTests
 {
-    private class FixedClock : IClock
-    {
-        public long Now { get; set; }
-    }
-
     private const string State = "{'worldMap': {'rivals': [{'name': 'a'}, {'name': 'b'}, {'name': 'c'}, {'name': 'd'}], 'cleared_levels': [101, 102], 'cost': 300,"
         + " 'exp_bonus_events': [{'start_time': 100, 'end_time': 200}], 'resource_not_consume_events': [{'start_time': 100, 'end_time': 200, 'event_type': 'Async'}],"
         + " 'event_campaign': {'start_time': 100, 'end_time': 200}, 'chronicle': {'start_time': 100, 'end_time': 200, 'close_time': 300, 'unlock_scenario_id': 2}},"
         + " 'dominance': {'event_status': 'OPEN', 'can_join': true, 'start_effect': true, 'point': 70}}";
 
-    private readonly FixedClock clock = new FixedClock { Now = 150 };
+    private readonly TestGame.FixedClock clock = new TestGame.FixedClock { Now = 150 };
     private readonly DataModelComposition d;
 
     public WorldMapDataTests()

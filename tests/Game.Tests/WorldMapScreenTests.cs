@@ -9,13 +9,8 @@ using Xunit;
 
 public class WorldMapScreenTests
 {
-    private class Clock : IClock
-    {
-        // 1 day 02:03:04 before the seeded events end.
-        public long Now { get; set; } = 4102444800 - 93784;
-    }
-
-    private readonly Clock clock = new Clock();
+    // 1 day 02:03:04 before the seeded events end.
+    private readonly TestGame.FixedClock clock = new TestGame.FixedClock { Now = 4102444800 - 93784 };
 
     private WorldMapScreen screen;
 
