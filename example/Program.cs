@@ -6,7 +6,7 @@ using Daughters;
 using UnityEngine;
 
 /// <summary>
-/// The engine's part: creates the Game object, runs frames until the opening has settled, and prints
+/// The engine's part: creates the Game object, runs a fixed 30 frames (one second), and prints
 /// what the screen shows.
 /// </summary>
 public static class Program

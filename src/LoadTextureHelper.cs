@@ -6,8 +6,12 @@ using UnityEngine;
 
 public static class LoadTextureHelper
 {
+	/// <summary>
+	/// The image, loaded at once when it was not loaded before.
+	/// </summary>
 	public static Texture2D Get(string path, CategoryEnum category)
 	{
+		ResourceManager.AddLoadRequest<Texture2D>(path, PriorityEnum.Synchronous, LifeTimeEnum.OnLevelChange, null);
 		return ResourceManager.Get<Texture2D>(path, category);
 	}
 

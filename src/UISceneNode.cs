@@ -47,11 +47,12 @@ public class UISceneNode : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Does what the header's close button does; a strong dialog stays until its own buttons close it.
+	/// Does what the header's close button does; a strong dialog stays until its own buttons close it,
+	/// and the scene's root screen stays.
 	/// </summary>
 	public virtual void OnBackKey()
 	{
-		if ((Attributes & UISceneAttributes.StrongDialog) == 0)
+		if ((Attributes & UISceneAttributes.StrongDialog) == 0 && this != UISceneManager.Instance.Root)
 		{
 			Close();
 		}

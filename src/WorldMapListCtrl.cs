@@ -60,11 +60,11 @@ public class WorldMapListCtrl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the list back as it starts, closed, as the screen leaves.
+	/// Puts the list back as it starts, closed and with the screen's buttons faded in, as the screen leaves.
 	/// </summary>
 	public void ResetWorldMapList()
 	{
-		this.listPanel.SetActive(false);
+		this.Close();
 	}
 
 	public void Remove()

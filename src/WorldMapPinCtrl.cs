@@ -130,10 +130,16 @@ public class WorldMapPinCtrl : MonoBehaviour
 		onComplete();
 	}
 
+	/// <summary>
+	/// Drops every pin; a selected pin is reset first, so the screen fades its buttons back in.
+	/// </summary>
 	public void Remove()
 	{
+		if (this.CurrentPin != null)
+		{
+			this.ResetCurrentPin();
+		}
 		this.Remove(this.pins.Keys.ToArray());
-		this.CurrentPin = null;
 	}
 
 	private void Remove(GameObject[] removed)

@@ -35,6 +35,19 @@ namespace UnityEngine
 			AddTypes(template, parts.Length > 1 ? parts[1] : "");
 			foreach (string part in parts.Skip(2))
 			{
+				if (part.Contains('='))
+				{
+					string[] link = part.Split('=').Select(p => p.Trim()).ToArray();
+					GameObject child = template.transform.FindChild(link[1]).gameObject;
+					foreach (Component component in template.components)
+					{
+						foreach (FieldInfo field in FieldsOf(component.GetType()).Where(f => f.Name == link[0]))
+						{
+							field.SetValue(component, Part(child, field.FieldType, template.listCounts));
+						}
+					}
+					continue;
+				}
 				string[] pair = part.Split(':', '*');
 				if (part.Contains('*'))
 				{

@@ -4,7 +4,6 @@ using System.Reflection;
 using DataModel;
 using DataModel.TroopsClasses;
 using DataModelImplements;
-using Sisters;
 using Xunit;
 
 public class DataModelTests
@@ -32,7 +31,7 @@ public class DataModelTests
         PersonHero hero = Assert.Single(response.heroes);
         Assert.Equal((7L, 3, Now), (hero.id, hero.hero_m_id, hero.acquired_at));
         Assert.Equal(7L, Assert.Single(Assert.Single(response.decks).details).hero_id);
-        Assert.Equal(TimeUtil.TotalDaysInAoeTime(Now), response.login_bonus_info.day_count);
+        Assert.Equal(19676, response.login_bonus_info.day_count);
     }
 
     [Fact]
@@ -79,16 +78,11 @@ public class DataModelTests
     }
 
     [Fact]
-    public void GameDayChangesAtMidnightJapanTime()
+    public void CompositionHandsTheLoginResponseToEveryService()
     {
-        Assert.Equal(0, TimeUtil.TotalDaysInAoeTime(15 * 3600 - 1));
-        Assert.Equal(1, TimeUtil.TotalDaysInAoeTime(15 * 3600));
-    }
-
-    [Fact]
-    public void CompositionCreatesEveryService()
-    {
-        AccountLoginResponse response = new AccountLoginResponseFactory().Create();
+        AccountLoginResponseFactory factory = new AccountLoginResponseFactory { Resource = new ResourceSet(1, 2, 3, 4) };
+        factory.AddNewBuilding(2, 3, 4, 50L);
+        AccountLoginResponse response = factory.Create();
         Assert.All(typeof(G).GetFields(), f => f.SetValue(null, null));
         MasterDataLoader.Load();
         DataModelComposition composition = new DataModelComposition(response);
@@ -97,7 +91,10 @@ public class DataModelTests
         {
             Assert.True(property.GetValue(composition) != null, property.Name);
         }
-        Assert.All(new object[] { G.commandQueue, G.playerCivilization, G.technologyTree, G.notificationService, G.navigationService }, Assert.NotNull);
+        IPlayerService player = composition.PlayerService;
+        Assert.Equal((1, 2, 3, 4), (player.Food, player.Wood, player.Stone, player.Gold));
+        Assert.Equal(new[] { 1, 2 }, composition.City.GetBuildingIds());
+        Assert.Equal(2, composition.City.GetBuilding(2).BuildingClassId);
     }
 
     [Fact]

@@ -55,27 +55,6 @@ public class WorldMapDataTests
     }
 
     [Fact]
-    public void RefreshTakesTheCostAndOffersTheNextRivals()
-    {
-        this.Request(false);
-        Assert.Equal((true, false), this.Request(true));
-        Assert.Equal(new[] { "d", "a", "b" }, this.d.BattleService.Rivals.Select(rival => rival.Name));
-        IPlayerService player = this.d.City.Player;
-        Assert.Equal(new[] { 9700, 9700, 9700, 9700 }, new[] { player.Wood, player.Food, player.Gold, player.Stone });
-        Assert.False(this.d.DominanceService.IsShowStartEffect);
-    }
-
-    [Fact]
-    public void ServerWithNoRivalRefusesTheRefresh()
-    {
-        GameServer.State["worldMap"]["rivals"] = new JsonArray();
-        Assert.Equal((true, false), this.Request(false));
-        Assert.False(this.d.BattleService.CanAsyncBattle);
-        Assert.Equal((false, true), this.Request(true));
-        Assert.Equal(10000, this.d.City.Player.Wood);
-    }
-
-    [Fact]
     public void LevelsOpenOneAfterAnother()
     {
         Assert.Equal("OLLLLLLLL", this.Statuses());

@@ -69,9 +69,8 @@ public class WorldMapDialogTests
         int confirmed = 0;
         WorldMapRevivalChangeComfirm dialog = ShowCost(() => confirmed++);
         Assert.Equal(new[] { "100", "600", "300", "500" }, new[] { "currentFoodCost", "currentWoodCost", "currentStoneCost", "currentGoldCost" }.Select(name => Text(dialog, name)));
-        var colors = new[] { "currentFoodCostColor", "currentWoodCostColor", "currentStoneCostColor", "currentGoldCostColor" }.Select(name => dialog.transform.FindChild(name).GetComponent<UILabelAOE>());
-        Assert.Equal(new[] { UILabelAOE.FontColorType.Warning, UILabelAOE.FontColorType.Brown, UILabelAOE.FontColorType.Warning, UILabelAOE.FontColorType.Brown }, colors.Select(label => label.FontColor));
-        Assert.Equal(new Color(0.9f, 0.15f, 0.1f), colors.First().GetComponent<UILabel>().color);
+        var colors = new[] { "currentFoodCost", "currentWoodCost", "currentStoneCost", "currentGoldCost" }.Select(name => dialog.transform.FindChild(name).GetComponent<UILabel>().color);
+        Assert.Equal(new[] { new Color(0.9f, 0.15f, 0.1f), new Color(0.4f, 0.25f, 0.1f), new Color(0.9f, 0.15f, 0.1f), new Color(0.4f, 0.25f, 0.1f) }, colors);
         dialog.OkButtonClick();
         TestGame.Run(0.3f);
         SimpleBuyingDialog buying = Assert.IsType<SimpleBuyingDialog>(UISceneManager.Instance.Top);

@@ -95,7 +95,8 @@ public class WorldMapScreenTests
         this.screen.OnDanRankClick();
         Assert.IsType<WorldMapTierDialog>(Top);
 
-        this.Open("{'rivals': []}");
+        this.Open("{'rivals': [], 'cleared_levels': []}");
+        Assert.Equal("ui-tutorial-worldmap.unity3d|ui-tutorial-worldmap", Top.GetComponentInChildren<UITexture>().mainTexture.name);
         Assert.False(this.screen.ReflushButton.activeSelf || this.Part<UIRect>("tierButton").gameObject.activeSelf);
         Assert.Equal("", this.Part<UILabel>("tierLabel").text);
 
@@ -267,7 +268,26 @@ public class WorldMapScreenTests
         TestGame.Run(0.3f);
         Assert.Equal((null, 1f), (this.Pins.CurrentPin, this.Part<UIRect>("chronicleButton").alpha));
         UISceneManager.Instance.BackKey();
+        UISceneManager.Instance.BackKey();
         Assert.Equal(new[] { "OpeningTop" }, Screens());
+
+        // Opened again after closing with a pin selected, or with the list open (and a visit with no rival), it looks as at first.
+        this.Reopen();
+        this.Pins.OnPinClick(this.Pin("The Frontier"));
+        TestGame.Run(1f);
+        UISceneManager.Instance.CloseButton();
+        this.Reopen();
+        Assert.Equal((null, 1f, 1f), (this.Pins.CurrentPin, this.Part<UIRect>("chronicleButton").alpha, this.Part<Transform>("dominanceRoot").GetComponentInChildren<UIRect>().alpha));
+        this.Part<WorldMapListCtrl>("list").OnListButtonClick();
+        TestGame.Run(1f);
+        UISceneManager.Instance.CloseButton();
+        JsonNode rivals = GameServer.State["worldMap"]["rivals"];
+        GameServer.State["worldMap"]["rivals"] = new JsonArray();
+        this.Reopen();
+        UISceneManager.Instance.CloseButton();
+        GameServer.State["worldMap"]["rivals"] = rivals;
+        this.Reopen();
+        Assert.Equal(1f, this.screen.ReflushButton.GetComponent<UIRect>().alpha);
 
         this.Open(mode: WorldMapScreen.Mode.BattleScene);
         Assert.Equal(1, SoundEngine.BankUnloads);
