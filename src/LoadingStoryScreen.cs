@@ -282,9 +282,9 @@ public class LoadingStoryScreen : UISceneNode
 			}
 			if (IsInitialized && isDownloading)
 			{
-				// Division by a zero totalBytes gives NaN or infinity; with an empty list the
+				// Progress is 0 until the first callback gives a total; with an empty list the
 				// callback sets isDownloading false at once.
-				float num = (float)currentBytes / (float)totalBytes;
+				float num = totalBytes > 0 ? (float)currentBytes / (float)totalBytes : 0f;
 				ProgressMain = num;
 				labelStatus.text = string.Format(downloadText, currentFileNum, totalFileNum);
 				speedLabel.text = Utility.ReadableSuffixes(speed);

@@ -98,7 +98,7 @@ public class TargetEffect : MonoBehaviour
 	void Update()
 	{
 		// Keeps hero markers upright in world space whatever the parent's rotation.
-		if (isHero)
+		if (isHero && effect != null)
 			effect.CachedTransform.rotation = Quaternion.identity;
 		// IsAnimationEnd returns false once the effect is deleted, so a pending callback never
 		// fires after Delete.

@@ -1119,7 +1119,9 @@ public class WorldMapScreen : UISceneNode, IGuideObjectiveNode
                     // runs after every follow-up load has been counted.
                     LoadComplete(null, null);
                 },
-                () => { }
+                // A failed request leaves the world map closed and takes the indicator down, so
+                // it does not wait for a count that is never settled.
+                () => Game.Instance.Launcher.Launch(UISceneManager.Instance.ForceCloseLoadingIndicatorScreen(() => { }))
             );
 
             // The effect loader arrives through this callback and is not counted in required;

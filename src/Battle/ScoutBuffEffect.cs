@@ -48,23 +48,24 @@ namespace Battle
 		}
 
 		/// <summary>
-		/// Release is delayed by 0.2 s, and buffEffect stays set until then; isPlaying is not reset
-		/// here, unlike the base.
+		/// Release of the current marker is delayed by 0.2 s, and buffEffect stays set until then
+		/// unless Play replaces it; isPlaying is not reset here, unlike the base.
 		/// </summary>
 		public override void Dispose()
 		{
-			if (this.buffEffect == null)
+			BattleEffect effect = this.buffEffect;
+			if (effect == null)
 			{
 				return;
 			}
-			SecondsLaterCallback slc = this.buffEffect.Target.GetSpecifiedComponent<SecondsLaterCallback>();
+			SecondsLaterCallback slc = effect.Target.GetSpecifiedComponent<SecondsLaterCallback>();
 			slc.time = 0.2f;
 			slc.OnComplete = delegate
 			{
 				slc.OnComplete = null;
-				if (this.buffEffect != null)
+				effect.Dispose();
+				if (this.buffEffect == effect)
 				{
-					this.buffEffect.Dispose();
 					this.buffEffect = null;
 				}
 			};

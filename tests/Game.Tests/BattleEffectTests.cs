@@ -58,13 +58,21 @@ public class BattleEffectTests
 		new ScoutBuffEffect(new Buff { BuffEffectType = SkillEffectType.scout, UserModelKey = 2 }, hero).Play();
 		Assert.Empty(Effects(hero));
 
-		new ScoutBuffEffect(new Buff { BuffEffectType = SkillEffectType.scout, UserModelKey = 3 }, hero).Play();
+		ScoutBuffEffect scout = new ScoutBuffEffect(new Buff { BuffEffectType = SkillEffectType.scout, UserModelKey = 3 }, hero);
+		scout.Play();
 		BattleEffect marker = Effects(hero).Single();
 		Assert.Equal(new Vector3(0f, 1f, 0f), marker.CachedTransform.localPosition);
 		Player.Step(0.5f);
 		Assert.True(marker.IsPause);
 		Player.Step(0.5f);
 		Assert.False(marker.IsPause);
+
+		scout.Play();
+		Player.Step(0.25f);
+		BattleEffect next = Effects(hero).Single();
+		Assert.NotSame(marker, next);
+		Player.Step(0.75f);
+		Assert.False(next.IsPause);
 	}
 
 	[Fact]
@@ -219,6 +227,7 @@ public class BattleEffectTests
 
 		target.Play(() => calls++);
 		target.Delete();
+		ResourceManager.Spawn("Battle/Effect/target_marker", hero.CachedTransform, Daughters.CategoryEnum.Default);
 		Player.Step(2f);
 		Assert.Equal(1, calls);
 	}
