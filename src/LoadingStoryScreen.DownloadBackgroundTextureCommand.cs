@@ -32,7 +32,7 @@ internal class DownloadBackgroundTextureCommand : ILoadingIndicatorCommand
 		IList<string> list = new List<string>();
 		foreach (ICivilization civilization in Model.Instance.PreDataModel.GetInitCivilizationList(true))
 		{
-			list.Add("ui-background.unity3d|" + DMUtility.CivilizationToBackgroundName(civilization));
+			list.Add(LoadingStoryScreen.AssetBundlePrefix + DMUtility.CivilizationToBackgroundName(civilization));
 		}
 		required += list.Count;
 		ResourceManager.AddLoadRequest<Texture2D>(list, PriorityEnum.Asynchronous, LifeTimeEnum.OnLevelChange, delegate

@@ -138,13 +138,13 @@ public class LoadingStoryScreen : UISceneNode
 				// Download flags are set before the download starts so Update shows progress from
 				// the first frame; totalFileNum is fixed here and never updated by the callback.
 				loadingStoryScreen.totalFileNum = fileList.Count;
-				ResourceManager.DownloadAssetBundles(fileList, delegate(long speed, long currentBytes, long totalBytes, long currentFileNum, long FailedFileNum)
+				ResourceManager.DownloadAssetBundles(fileList, delegate(long speed, long currentBytes, long totalBytes, long currentFileNum, long failedFileNum)
 				{
 					loadingStoryScreen.speed = speed;
 					loadingStoryScreen.currentBytes = currentBytes;
 					loadingStoryScreen.totalBytes = totalBytes;
 					loadingStoryScreen.currentFileNum = currentFileNum;
-					loadingStoryScreen.failedFileNum = FailedFileNum;
+					loadingStoryScreen.failedFileNum = failedFileNum;
 					// isDownloading and isMoving are always opposite: once currentBytes reaches
 					// totalBytes, Update stops refreshing progress and runs the completion branch
 					// once.
@@ -272,7 +272,7 @@ public class LoadingStoryScreen : UISceneNode
 		OpeningCtrl openingCtrl = Game.ActiveCtrl as OpeningCtrl;
 		// The slideshow and download UI are paused while the opening controller is in movie
 		// control.
-		if (!(openingCtrl != null) || !openingCtrl.IsMovieCtrl)
+		if (openingCtrl == null || !openingCtrl.IsMovieCtrl)
 		{
 			// Auto-advance after civiDuration seconds; timeCivi is reset only when a transition
 			// completes.
@@ -284,8 +284,7 @@ public class LoadingStoryScreen : UISceneNode
 			{
 				// Progress is 0 until the first callback gives a total; with an empty list the
 				// callback sets isDownloading false at once.
-				float num = totalBytes > 0 ? (float)currentBytes / (float)totalBytes : 0f;
-				ProgressMain = num;
+				ProgressMain = totalBytes > 0 ? (float)currentBytes / totalBytes : 0f;
 				labelStatus.text = string.Format(downloadText, currentFileNum, totalFileNum);
 				speedLabel.text = Utility.ReadableSuffixes(speed);
 			}
@@ -325,8 +324,8 @@ public class LoadingStoryScreen : UISceneNode
 
 	private void LoadCompleteTexture(Type type, string name)
 	{
-		string text = AssetBundlePrefix + DMUtility.CivilizationToBackgroundName(civilizations[civiIndex]);
-		if (background.mainTexture == null && text == name)
+		string path = AssetBundlePrefix + DMUtility.CivilizationToBackgroundName(civilizations[civiIndex]);
+		if (background.mainTexture == null && path == name)
 		{
 			isChanging = true;
 			SetCivilizationInfo(civilizations[civiIndex], true, delegate
@@ -346,9 +345,8 @@ public class LoadingStoryScreen : UISceneNode
 	private void StartUpdateBackground()
 	{
 		isChanging = true;
-		GoEaseType type = GoEaseType.QuintOut;
-		System.Func<float, float, float, float, float> easeFunc = GoTweenUtils.easeFunctionForType(type);
-		GoTweenConfig GoConfig = new GoTweenConfig().onUpdate(delegate(AbstractGoTween twn)
+		Func<float, float, float, float, float> easeFunc = GoTweenUtils.easeFunctionForType(GoEaseType.QuintOut);
+		GoTweenConfig tweenConfig = new GoTweenConfig().onUpdate(delegate(AbstractGoTween twn)
 		{
 			// The ease maps elapsed time over the 0.8 s tween to 0..1; it must match the duration
 			// passed to Go.to.
@@ -383,7 +381,7 @@ public class LoadingStoryScreen : UISceneNode
 			moveTo.x = (isIncrement ? (-bgWidth) : bgWidth);
 			moveTo.y = moveFrom.y;
 		}
-		Go.to(bgTransform, 0.8f, GoConfig);
+		Go.to(bgTransform, 0.8f, tweenConfig);
 	}
 
 	private void UpdateObject(float timeRatio)
@@ -393,13 +391,14 @@ public class LoadingStoryScreen : UISceneNode
 		Color startValue = (isFadeOut ? bgBaseColor : Color.black);
 		Color endValue = (isFadeOut ? Color.black : bgBaseColor);
 		background.color = Color.Lerp(startValue, endValue, timeRatio);
-		Vector3 point = (isFadeOut ? moveFrom : moveTo);
-		Vector3 point2 = (isFadeOut ? moveTo : moveFrom);
-		// unclampedVector3Lerp takes start and delta, so the target is passed as point2 - point.
-		bgTransform.localPosition = GoTweenUtils.unclampedVector3Lerp(point, point2 - point, timeRatio);
-		float num = (isFadeOut ? 1 : 0);
-		float num2 = (isFadeOut ? 0 : 1);
-		float alpha = Mathf.Lerp(num, num2, timeRatio);
+		Vector3 startPosition = (isFadeOut ? moveFrom : moveTo);
+		Vector3 endPosition = (isFadeOut ? moveTo : moveFrom);
+		// unclampedVector3Lerp takes start and delta, so the target is passed as
+		// endPosition - startPosition.
+		bgTransform.localPosition = GoTweenUtils.unclampedVector3Lerp(startPosition, endPosition - startPosition, timeRatio);
+		float startAlpha = (isFadeOut ? 1 : 0);
+		float endAlpha = (isFadeOut ? 0 : 1);
+		float alpha = Mathf.Lerp(startAlpha, endAlpha, timeRatio);
 		civiName.alpha = alpha;
 		civiDescription.alpha = alpha;
 	}
