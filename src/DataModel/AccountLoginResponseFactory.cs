@@ -26,8 +26,7 @@ namespace DataModel
         {
             this.PlayerLevel = 1;
             this.Resource = new ResourceSet(10000, 10000, 10000, 10000);
-            // 0x2710 is 10000, the same amount as each resource.
-            this.VirtualMoney = 0x2710;
+            this.VirtualMoney = 10000;
             this.ObtainedCivilizationPoint = 0;
             this.ConsumedCivilizationPoint = 0;
             this.ProofPoint = 0;
@@ -54,7 +53,7 @@ namespace DataModel
             this.ResourceBonuses = new List<PersonResourceBonus>();
             // The login bonus day is today's day count from TimeUtil, with two food rewards of 100
             // and 200.
-            this.LoginBonusInfo = new LoginBonusInitialInfo(1, new int?(TimeUtil.TotalDaysInAoeTime(DataModelImplements.G.Clock.Now)), 1, new List<GameElement> { new GameElement(GameElementType.food, 0, 100), new GameElement(GameElementType.food, 0, 200) });
+            this.LoginBonusInfo = new LoginBonusInitialInfo(1, TimeUtil.TotalDaysInAoeTime(DataModelImplements.G.Clock.Now), 1, new List<GameElement> { new GameElement(GameElementType.food, 0, 100), new GameElement(GameElementType.food, 0, 200) });
             this.KnownHeroMIds = new List<int> { 1, 2, 3 };
             this.SpecialNews = new List<SpecialNews>();
             // Replaces the empty list assigned on the line above with a single sample news entry.
@@ -93,11 +92,11 @@ namespace DataModel
             List<PersonBattleDeck> list = new List<PersonBattleDeck>();
             for (int i = 0; i < 3; i++)
             {
-                list.Add(new PersonBattleDeck((long)(i + 1), string.Format("DeckName{0:D2}", i + 1), i, i == 0, new List<PersonBattleDeckDetail>
+                list.Add(new PersonBattleDeck(i + 1, string.Format("DeckName{0:D2}", i + 1), i, i == 0, new List<PersonBattleDeckDetail>
 				{
-					new PersonBattleDeckDetail((long)dummyHeroData[0].ID, soldierTypeIds[0], 0),
-					new PersonBattleDeckDetail((long)dummyHeroData[0].ID, soldierTypeIds[0], 0),
-					new PersonBattleDeckDetail((long)dummyHeroData[0].ID, soldierTypeIds[0], 0)
+					new PersonBattleDeckDetail(dummyHeroData[0].ID, soldierTypeIds[0], 0),
+					new PersonBattleDeckDetail(dummyHeroData[0].ID, soldierTypeIds[0], 0),
+					new PersonBattleDeckDetail(dummyHeroData[0].ID, soldierTypeIds[0], 0)
 				}));
             }
             return list;
@@ -105,9 +104,8 @@ namespace DataModel
 
         private PersonPossession CreatePossession()
         {
-            int mergeSuccessBonus = this.MergeSuccessBonus;
             // The second value is a fixed 2000 and does not follow any property.
-            return new PersonPossession(this.VirtualMoney, 2000, this.Resource.Wood, this.Resource.Stone, this.Resource.Gold, this.Resource.Food, mergeSuccessBonus, this.ObtainedCivilizationPoint, this.ConsumedCivilizationPoint, this.ProofPoint);
+            return new PersonPossession(this.VirtualMoney, 2000, this.Resource.Wood, this.Resource.Stone, this.Resource.Gold, this.Resource.Food, this.MergeSuccessBonus, this.ObtainedCivilizationPoint, this.ConsumedCivilizationPoint, this.ProofPoint);
         }
 
         /// <summary>
@@ -119,9 +117,7 @@ namespace DataModel
             for (int i = 0; i < dummyHeroData.Length; i++)
             {
                 HeroInstanceData data = dummyHeroData[i];
-                int hero_m_id = data.Hero_m_id;
-                int level = data.Level;
-                list.Add(new PersonHero((long)data.ID, data.Exp, data.LevelCapUpCount, level, hero_m_id, DataModelImplements.G.Clock.Now));
+                list.Add(new PersonHero(data.ID, data.Exp, data.LevelCapUpCount, data.Level, data.Hero_m_id, DataModelImplements.G.Clock.Now));
             }
             return list;
         }
@@ -140,13 +136,13 @@ namespace DataModel
             // member list built above.
             PrivateAlliance privateAlliance = new PrivateAlliance(1L, "alliance_1", 1, 10, new OtherPerson(1, "player_1", 1, 1, 1, 1, 1, 1395035100L, SnsType.no_sns, 3, 0, 1), 1, 1, 0, 10, 10, string.Empty, false, null, new List<int> { 
                 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 
-                11, 12, 13, 14, 15, 0x10, 0x11
+                11, 12, 13, 14, 15, 16, 17
             }, new AllianceRank(1L, 1, 1, 10), list.Count, null, AlliancePlayStyle.casual, AlliancePlayMotivation.casual_play, string.Empty, false);
-            AllianceJoinAppWithAllianceInfo myJoinApplication = new AllianceJoinAppWithAllianceInfo(new OtherAlliance(1L, "alliance_1", 1, 10, new OtherPerson(3, "player_3", 1, 1, 1, 1, 1, 1395035100L, SnsType.no_sns, 3, 0, 1), 1, 1, 0, "abc", false, (AllianceRank)null, 1, AlliancePlayStyle.casual, AlliancePlayMotivation.casual_play, string.Empty, false), 1395035101L);
+            AllianceJoinAppWithAllianceInfo myJoinApplication = new AllianceJoinAppWithAllianceInfo(new OtherAlliance(1L, "alliance_1", 1, 10, new OtherPerson(3, "player_3", 1, 1, 1, 1, 1, 1395035100L, SnsType.no_sns, 3, 0, 1), 1, 1, 0, "abc", false, null, 1, AlliancePlayStyle.casual, AlliancePlayMotivation.casual_play, string.Empty, false), 1395035101L);
             Interior interior = this.CreateInterior();
             // Decks are passed as they stand. A factory that had no AddDeck calls returns an empty
             // deck list, because CreateDecks is not called here.
-            return new AccountLoginResponse(new List<AllianceLimitedCommodityCounter>(), privateAlliance, list, myJoinApplication, this.Decks, this.CreateHeroes(this.Heroes.ToArray()), this.Items, new List<PersonLimitedCommodityCounter>(), new List<PersonLimitedVirtualMoneyCounter>(), this.CreatePerson(isTutorialClear), string.Empty, string.Empty, new AsyncOffensiveBattleCount(0, 0), this.LoginBonusInfo, this.SpecialNews, 0, 0, 0, this.PersonAchievedObjective, this.PersonObjectiveStatistic, this.PersonAchievedLimitedObjective, this.PersonLimitedObjectiveStatistic, interior, this.DataLink, 0, this.IsInJapan, 0, 0L, false, (ArenaInfo)null, new ChatConnectionInfo(0, null, null));
+            return new AccountLoginResponse(new List<AllianceLimitedCommodityCounter>(), privateAlliance, list, myJoinApplication, this.Decks, this.CreateHeroes(this.Heroes.ToArray()), this.Items, new List<PersonLimitedCommodityCounter>(), new List<PersonLimitedVirtualMoneyCounter>(), this.CreatePerson(isTutorialClear), string.Empty, string.Empty, new AsyncOffensiveBattleCount(0, 0), this.LoginBonusInfo, this.SpecialNews, 0, 0, 0, this.PersonAchievedObjective, this.PersonObjectiveStatistic, this.PersonAchievedLimitedObjective, this.PersonLimitedObjectiveStatistic, interior, this.DataLink, 0, this.IsInJapan, 0, 0L, false, null, new ChatConnectionInfo(0, null, null));
         }
 
         /// <summary>
@@ -160,8 +156,8 @@ namespace DataModel
             {
                 if (master.building_category == BuildingCategory1.TOWN_CENter)
                 {
-                    long num = now - DataModelImplements.G.buildingMRepos.GetBuildingLevelMaster(master.building_m_id, 1).PeriodBuild;
-                    this.TownCenter = new PersonBuilding(1, master.building_m_id, x, y, 1, num, 0L, 0L, 0L, 0, 0L, civilization_m_id, civilization_m_id);
+                    long buildTime = now - DataModelImplements.G.buildingMRepos.GetBuildingLevelMaster(master.building_m_id, 1).PeriodBuild;
+                    this.TownCenter = new PersonBuilding(1, master.building_m_id, x, y, 1, buildTime, 0L, 0L, 0L, 0, 0L, civilization_m_id, civilization_m_id);
                     return;
                 }
             }
@@ -183,9 +179,8 @@ namespace DataModel
             {
                 throw new Exception("adding town_center is forbidden");
             }
-            int placeCivMID = civilization_m_id;
             this.MaxBuildingId++;
-            this.buildings.Add(new PersonBuilding(this.MaxBuildingId, building_m_id, x, y, level_value, build_time, remove_time, raise_level_time, storage_time, received_civ_exp_level, received_civ_exp_time, civilization_m_id, placeCivMID));
+            this.buildings.Add(new PersonBuilding(this.MaxBuildingId, building_m_id, x, y, level_value, build_time, remove_time, raise_level_time, storage_time, received_civ_exp_level, received_civ_exp_time, civilization_m_id, civilization_m_id));
         }
 
         public void AddHero(HeroInstanceData data)
@@ -198,12 +193,11 @@ namespace DataModel
             List<PersonBattleDeckDetail> list = new List<PersonBattleDeckDetail>();
             for (int i = 0; i < heroIds.Length; i++)
             {
-                int num2 = heroIds[i];
-                list.Add(new PersonBattleDeckDetail((long)num2, soldierTypeIds[i], i));
+                list.Add(new PersonBattleDeckDetail(heroIds[i], soldierTypeIds[i], i));
             }
             // The deck id is the count plus 1 and the index is the count, so a deck added first
             // gets id 1 and index 0. It is marked favourite when its index equals FavoriteIndex.
-            this.Decks.Add(new PersonBattleDeck((long)(this.Decks.Count + 1), string.Format(name, new object[0]), this.Decks.Count, this.Decks.Count == this.FavoriteIndex, list));
+            this.Decks.Add(new PersonBattleDeck(this.Decks.Count + 1, string.Format(name), this.Decks.Count, this.Decks.Count == this.FavoriteIndex, list));
         }
 
         public List<PersonCivilization> PlayerCivilizationData { get; set; }
