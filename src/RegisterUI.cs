@@ -62,7 +62,7 @@ public class RegisterUI : UISceneNode
 
 	public void Setup()
 	{
-		background.mainTexture = ResourceManager.Get<Texture2D>("ui-background.unity3d|bg-window-win", Daughters.CategoryEnum.Opening);
+		background.mainTexture = ResourceManager.Get<Texture2D>(bgName, Daughters.CategoryEnum.Opening);
 		// Confirm stays disabled until checkName accepts a name.
 		confirmButton.bright = false;
 		confirmButton.isEnabled = false;

@@ -112,26 +112,26 @@ public class ServiceOutRefundDialog : UISceneNode
 			return;
 		}
 		noItemObject.SetActive(false);
-		string text = "Prefabs/ServiceOut/ServiceOutItemCell";
+		string cellPath = "Prefabs/ServiceOut/ServiceOutItemCell";
 		// The cell prefab is loaded synchronously so Spawn below can use it right away.
-		if (!ResourceManager.ReserveIfContains(text))
+		if (!ResourceManager.ReserveIfContains(cellPath))
 		{
-			ResourceManager.AddLoadRequest(text, PriorityEnum.Synchronous, LifeTimeEnum.OnLevelChange);
+			ResourceManager.AddLoadRequest(cellPath, PriorityEnum.Synchronous, LifeTimeEnum.OnLevelChange);
 		}
 		for (int i = 0; i < items.Count; i++)
 		{
-			GameObject gameObject = ResourceManager.Spawn(text, root, Category);
-			gameObject.name = i.ToString();
-			gameObject.GetComponent<ServiceOutItemCell>().Setup(items[i], root);
-			spawnGameObjects.Add(gameObject);
+			GameObject cell = ResourceManager.Spawn(cellPath, root, Category);
+			cell.name = i.ToString();
+			cell.GetComponent<ServiceOutItemCell>().Setup(items[i], root);
+			spawnGameObjects.Add(cell);
 		}
 	}
 
 	private string GetRefundUrl()
 	{
 		// App name and token are URL-escaped so reserved characters cannot break the query string.
-		string value = WWW.EscapeURL(refundInfo.AppName);
-		string value2 = WWW.EscapeURL(refundInfo.Token);
-		return string.Format("{0}?app={1}&token={2}", refundInfo.EntryUrl, value, value2);
+		string appName = WWW.EscapeURL(refundInfo.AppName);
+		string token = WWW.EscapeURL(refundInfo.Token);
+		return string.Format(RefundUrlTemplate, refundInfo.EntryUrl, appName, token);
 	}
 }
