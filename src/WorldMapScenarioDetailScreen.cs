@@ -92,7 +92,7 @@ public class WorldMapScenarioDetailScreen : UISceneNode
 
     #endregion
 
-    #region Methodslet
+    #region Methods
     /// <summary>
     /// Must be called after the preload finishes, since the reward thumbnails need the atlases
     /// loaded by PreloadCommand.
@@ -251,9 +251,9 @@ public class WorldMapScenarioDetailScreen : UISceneNode
             bundleNames.Add("Prefabs/Atlas/ui-ItemAtlas");
             bundleNames.Add("Prefabs/Atlas/ui-EmblemAtlas");
 
-            LoadRewardThumbAsetBundleName(scenario.Easy.Rewards);
-            LoadRewardThumbAsetBundleName(scenario.Normal.Rewards);
-            LoadRewardThumbAsetBundleName(scenario.Hard.Rewards);
+            LoadRewardThumbAssetBundleName(scenario.Easy.Rewards);
+            LoadRewardThumbAssetBundleName(scenario.Normal.Rewards);
+            LoadRewardThumbAssetBundleName(scenario.Hard.Rewards);
 
         }
 
@@ -311,7 +311,7 @@ public class WorldMapScenarioDetailScreen : UISceneNode
             done++;
         }
 
-        private void LoadRewardThumbAsetBundleName(IList<ICampaignReward> rewards)
+        private void LoadRewardThumbAssetBundleName(IList<ICampaignReward> rewards)
         {
             foreach (ICampaignReward reward in rewards)
             {

@@ -91,17 +91,17 @@ namespace Battle
 							continue;
 						}
 
-						EffectLoader.SkillEffectNameSuffix effectType_2 = EffectLoader.SkillEffectNameSuffix.none;
+						EffectLoader.SkillEffectNameSuffix effectSuffix = EffectLoader.SkillEffectNameSuffix.none;
 						switch (trigger.TargetStatus)
 						{
 							case SkillStateChangeTarget.defence:
-								effectType_2 = EffectLoader.SkillEffectNameSuffix.a;
+								effectSuffix = EffectLoader.SkillEffectNameSuffix.a;
 								break;
 							case SkillStateChangeTarget.move_speed:
-								effectType_2 = EffectLoader.SkillEffectNameSuffix.b;
+								effectSuffix = EffectLoader.SkillEffectNameSuffix.b;
 								break;
 							case SkillStateChangeTarget.attack_power:
-								effectType_2 = EffectLoader.SkillEffectNameSuffix.c;
+								effectSuffix = EffectLoader.SkillEffectNameSuffix.c;
 								break;
 							// Stats without an effect suffix get no effect and cannot take part in
 							// the cut-in.
@@ -110,7 +110,7 @@ namespace Battle
 						}
 
 						bool isWithinEyeSight = this.targetHeroModel.IsWithinEyesight(BattleCondition.MyArmy.GroupID);
-						BattleEffect brBuffEffect = BattleEffectManager.Instance.PopHeroSkillEffect(this.effectType, this.displayObject.CachedTransform, this.displayObject.CachedTransform.position, isWithinEyeSight, true, EffectLoader.SkillEffectNameType.Skill, effectType_2, effectType_2, null);
+						BattleEffect brBuffEffect = BattleEffectManager.Instance.PopHeroSkillEffect(this.effectType, this.displayObject.CachedTransform, this.displayObject.CachedTransform.position, isWithinEyeSight, true, EffectLoader.SkillEffectNameType.Skill, effectSuffix, effectSuffix, null);
 						brBuffEffect.CachedTransform.localRotation = Quaternion.identity;
 						brBuffEffect.CachedTransform.localPosition = Vector3.zero;
 						this.buffEffects.Add(trigger.TargetStatus, brBuffEffect);
